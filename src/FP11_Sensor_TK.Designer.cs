@@ -126,6 +126,9 @@ namespace FP22_Series_v3._2._0
             this.SensorVoltTK_chart.Size = new System.Drawing.Size(625, 335);
             this.SensorVoltTK_chart.TabIndex = 28;
             this.SensorVoltTK_chart.Text = "chart1";
+            this.SensorVoltTK_chart.MouseDown += new System.Windows.Forms.MouseEventHandler(this.SensorVoltTK_chart_MouseDown);
+            this.SensorVoltTK_chart.MouseMove += new System.Windows.Forms.MouseEventHandler(this.SensorVoltTK_chart_MouseMove);
+            this.SensorVoltTK_chart.MouseUp += new System.Windows.Forms.MouseEventHandler(this.SensorVoltTK_chart_MouseUp);
             // 
             // label9
             // 

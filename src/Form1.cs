@@ -2446,27 +2446,28 @@ namespace FP22_Series_v3._2._0
 					{
 						case	0x0A:
 							
-							// For device type 0x22, 16-bit values go out low byte first: 1234
-							// (0x04D2) becomes 0xD2, 0x04. For any other type Buffer stays 0 and
-							// zeros are sent.
+							// The values come from the TK tab of the device type (0x22 or 0x11) and
+							// go out low byte first: 1234 (0x04D2) becomes 0xD2, 0x04.
 							if(DeviceType == 0x22) Buffer = FP22_Sensor.GetSettingConcentration;
+							else if(DeviceType == 0x11) Buffer = FP11_Sensor_TK.GetSettingConcentration;
 							Data[4] = (byte)(Buffer & 0xFF);
 							Data[5] = (byte)((Buffer & 0xFF00) >> 8);
 							
 							if(DeviceType == 0x22) Buffer = FP22_Sensor.GetThershold1;
+							else if(DeviceType == 0x11) Buffer = FP11_Sensor_TK.GetThershold1;
 							Data[6] = (byte)(Buffer & 0xFF);
 							Data[7] = (byte)((Buffer & 0xFF00) >> 8);
 							break;
 							
 						case	0x0B:
 							
-							// Buffer keeps its last value when DeviceType is not 0x22, and 0 is
-							// sent.
 							if(DeviceType == 0x22) Buffer = FP22_Sensor.GetThershold2;
+							else if(DeviceType == 0x11) Buffer = FP11_Sensor_TK.GetThershold2;
 							Data[4] = (byte)(Buffer & 0xFF);
 							Data[5] = (byte)((Buffer & 0xFF00) >> 8);
 							
 							if(DeviceType == 0x22) Buffer = FP22_Sensor.GetThershold3;
+							else if(DeviceType == 0x11) Buffer = FP11_Sensor_TK.GetThershold3;
 							Data[6] = (byte)(Buffer & 0xFF);
 							Data[7] = (byte)((Buffer & 0xFF00) >> 8);
 							break;
