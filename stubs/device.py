@@ -161,15 +161,17 @@ class Instrument:
         """Acts on a TK, optical or pressure sensor; returns the values of the answer, if any."""
         if command == 0x01 and module == TK:
             self.propane = not self.propane
-        elif command in (0x02, 0x0C):
+        elif command == 0x0F or command == 0x05 and module != OPTICAL:
+            self.null[module] = round(self.voltage(module))
+            return self.settings_voltages(module)
+        elif command in (0x02, 0x05, 0x0C):
+            # On the optical sensor 0x05 also ends the read-settings chain
+            # (0x02, 0x03, 0x04, 0x05, 0x0D), so there it only answers.
             return self.settings_voltages(module)
         elif command == 0x03:
             return self.settings_values(module)
         elif command == 0x04 and module != PRESSURE:
             return words(*self.thresholds[module][1:])
-        elif command in (0x05, 0x0F):
-            self.null[module] = round(self.voltage(module))
-            return self.settings_voltages(module)
         elif command == 0x0E:
             self.concentration_shot(module, p01)
             return self.settings_voltages(module)
