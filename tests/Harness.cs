@@ -165,11 +165,17 @@ namespace FP22_Series.Tests
         }
 
         /// <summary>Waits until the button can be pressed, then presses it.</summary>
-        public static void Click(this Form1 form, string button)
+        public static void Press(this Form1 form, string button)
+        {
+            form.WaitEnabled(button);
+            form.Get<Button>(button).PerformClick();
+        }
+
+        /// <summary>Waits until the button can be pressed: the command before it is done.</summary>
+        public static void WaitEnabled(this Form1 form, string button)
         {
             var b = form.Get<Button>(button);
             Until(() => b.Enabled && b.Visible && b.Parent.Enabled, button + " to be enabled");
-            b.PerformClick();
         }
 
         public static void SelectTab(this Form1 form, string text)
