@@ -215,11 +215,12 @@ class Instrument:
         self.answers[module] = (command, offset, values)
 
     def device_command(self, target, command, p, length):
+        """Configuration: type in byte 3, then sensor, pump and lock. Tests: byte 3 picks the test."""
         if target == CONFIGURATION:
-            self.config = [p[0], p[1], p[2] != 0]
-        elif p[0] == 0x01:
+            self.config = [command, p[0], p[1] != 0]
+        elif command == 0x01:
             print('LED test', flush=True)
-        elif p[0] == 0x02:
+        elif command == 0x02:
             print('sound test', flush=True)
         return bytes([0x0D, target, length, command]).ljust(length, b'\0')[:length]
 
