@@ -53,7 +53,11 @@ namespace FP22_Series.Tests
                 catch (Exception e) { error = e; }
                 finally
                 {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (form is Form1) ((Form1)form).Quit();
+                        else form.Dispose();
+                    }
                 }
             });
             thread.SetApartmentState(ApartmentState.STA);
@@ -115,6 +119,14 @@ namespace FP22_Series.Tests
             var form = new Form1();
             form.Show();
             return form;
+        }
+
+        /// <summary>Closes the window and its port, as ending the program does.</summary>
+        public static void Quit(this Form1 form)
+        {
+            var port = form.Field<IDisposable>("Device");
+            form.Dispose();
+            if (port != null) port.Dispose();
         }
 
         /// <summary>A control of Form1, or of one of its sensor controls: "FP22_Sensor.SensorType_label".</summary>
