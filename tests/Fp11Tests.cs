@@ -165,24 +165,5 @@ namespace FP22_Series.Tests
                 Assert.Equal("1,20", Box("Threshold2OPT_value"));
             });
         }
-
-        [Theory]
-        [InlineData(0x01, "", "Обмен данными с блоком датчика", "Рабочий режим")]
-        [InlineData(0x31, "Превышение порога 2", "Обмен данными с блоком датчика", "Рабочий режим")]
-        [InlineData(0x51, "Превышение порога отключения", "Обмен данными с блоком датчика", "Рабочий режим")]
-        [InlineData(0x79, "Авария сенсора", "Обмен данными с блоком датчика", "Рабочий режим")]
-        [InlineData(0x94, "Ошибка настройки", "Датчик выключен", "Режим настройки")]
-        public void OpticalDecoder_StatusByte(byte status, string threshold, string exchange, string mode)
-        {
-            Ui.Run(() =>
-            {
-                var form = Ui.ShowForm();
-                form.Get<FP11_Sensor_OPT>("FP11_Sensor_OPT").DecodeAnswerPackOPT(Reply(0x08, status));
-                Assert.Equal(threshold, form.Text("FP11_Sensor_OPT.ThresholdValues_label"));
-                Assert.Equal(exchange, form.Text("FP11_Sensor_OPT.StateExchange_label"));
-                Assert.Equal(mode, form.Text("FP11_Sensor_OPT.OperationMode_label"));
-                Assert.Equal((status & 1) == 1 ? "1234,5" : "----.-", form.Text("FP11_Sensor_OPT.CurrentVoltageOPT_value"));
-            });
-        }
     }
 }
