@@ -259,6 +259,8 @@ def packets(buffer):
 def plug_in(slave_name):
     for n in range(256):
         link = '/dev/ttyACM%d' % n
+        if os.path.islink(link) and not os.path.exists(link):
+            os.unlink(link)                          # left by a stand-in that was killed
         try:
             os.symlink(slave_name, link)
             return link
