@@ -75,10 +75,9 @@ class Instrument:
     def adc(self):
         return round(self.voltage(FP12) / 4 * 4095 / 3300)
 
-    def concentration(self, module, volts=None):
-        volts = self.voltage(module) if volts is None else volts
+    def concentration(self, module):
         span = self.span[module] - self.null[module]
-        value = (volts - self.null[module]) * self.conc[module] / span if span else 0
+        value = (self.voltage(module) - self.null[module]) * self.conc[module] / span if span else 0
         return max(-32768, min(32767, round(value)))
 
     def current(self):
@@ -111,7 +110,7 @@ class Instrument:
     def module_reply(self, module, length, keep_answer):
         reply = bytearray(max(length, 18))
         reply[0], reply[1], reply[3] = 0x0D, module, self.status(module)
-        if self.on[module] and (module != PUMP or self.has_pump):
+        if self.on[module]:
             reply[2] = 0x20 if module == PP else 0x08
             reply[4:8] = self.live(module)
         answer = self.answers.get(module) if keep_answer else self.answers.pop(module, None)
