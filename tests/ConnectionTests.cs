@@ -83,22 +83,18 @@ namespace FP22_Series.Tests
         [Fact]
         public void Job3_IdentifiedInstrumentGetsItsTabsComboBoxesVersionAndCrc()
         {
-            Ui.Run(() =>
+            Ui.Connected("22", "14", (form, device) =>
             {
-                using (var device = new Device("22", "14"))
-                {
-                    var form = Ui.Connect(device);
-                    var tabs = form.Get<TabControl>("tabControl1");
-                    Assert.Equal(new[] { "Конфигурация", "ФП22-М", "Насос" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
-                    Assert.Equal("ФП22-М", tabs.SelectedTab.Text);
-                    Assert.Equal(0, form.Get<ComboBox>("DeviceType_comboBox").SelectedIndex);
-                    Assert.Equal(4, form.Get<ComboBox>("SensorType_comboBox").SelectedIndex);
-                    Assert.Equal("Версия ПО: 3.2", form.Text("AppVer_label"));
-                    Assert.Equal("CRC: 0xABCD", form.Text("AppCRC_label"));
-                    // The 0x22 block polls the TK sensor, the PP sensor, the pump and the battery.
-                    Ui.Until(() => device.Requests("0d 1b 32").Any(), "the battery poll");
-                    Assert.True(device.Requests("0d 02 10").Any() && device.Requests("0d 03 10").Any());
-                }
+                var tabs = form.Get<TabControl>("tabControl1");
+                Assert.Equal(new[] { "Конфигурация", "ФП22-М", "Насос" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
+                Assert.Equal("ФП22-М", tabs.SelectedTab.Text);
+                Assert.Equal(0, form.Get<ComboBox>("DeviceType_comboBox").SelectedIndex);
+                Assert.Equal(4, form.Get<ComboBox>("SensorType_comboBox").SelectedIndex);
+                Assert.Equal("Версия ПО: 3.2", form.Text("AppVer_label"));
+                Assert.Equal("CRC: 0xABCD", form.Text("AppCRC_label"));
+                // The 0x22 block polls the TK sensor, the PP sensor, the pump and the battery.
+                Ui.Until(() => device.Requests("0d 1b 32").Any(), "the battery poll");
+                Assert.True(device.Requests("0d 02 10").Any() && device.Requests("0d 03 10").Any());
             });
         }
 
@@ -122,35 +118,27 @@ namespace FP22_Series.Tests
         [Fact]
         public void Job9_BatteryBlockShowsTheInstrumentsBattery()
         {
-            Ui.Run(() =>
+            Ui.Connected("09", "11", (form, device) =>
             {
-                using (var device = new Device("09", "11"))
-                {
-                    var form = Ui.Connect(device);
-                    form.WaitText("BatteryCurrentTemperature_value", "25,34");
-                    Assert.Equal("3950", form.Text("BatteryCurrentVoltage_value"));
-                    Assert.Equal("1800", form.Text("BatteryRemainingCapacity_value"));
-                    Assert.Equal("80", form.Text("BatteryStateOfCharge_value"));
-                    Assert.Equal("97", form.Text("BatteryStateOfHealth_value"));
-                }
+                form.WaitText("BatteryCurrentTemperature_value", "25,34");
+                Assert.Equal("3950", form.Text("BatteryCurrentVoltage_value"));
+                Assert.Equal("1800", form.Text("BatteryRemainingCapacity_value"));
+                Assert.Equal("80", form.Text("BatteryStateOfCharge_value"));
+                Assert.Equal("97", form.Text("BatteryStateOfHealth_value"));
             });
         }
 
         [Fact]
         public void Job17_LostDeviceReturnsTheWindowToScanning()
         {
-            Ui.Run(() =>
+            Ui.Connected("12", "08", (form, device) =>
             {
-                using (var device = new Device("12", "08"))
-                {
-                    var form = Ui.Connect(device);
-                    device.Unplug();
-                    Ui.Until(() => form.Get<ListBox>("DeviceList_listBox").Enabled, "the port list to come back");
-                    Assert.False(form.Get<TabControl>("tabControl1").Visible);
-                    Assert.Null(form.Field<object>("Device"));
-                    Assert.True(form.Get<Timer>("FindDevices_timer").Enabled);
-                    Assert.Empty(form.Get<ListBox>("DeviceList_listBox").Items);
-                }
+                device.Unplug();
+                Ui.Until(() => form.Get<ListBox>("DeviceList_listBox").Enabled, "the port list to come back");
+                Assert.False(form.Get<TabControl>("tabControl1").Visible);
+                Assert.Null(form.Field<object>("Device"));
+                Assert.True(form.Get<Timer>("FindDevices_timer").Enabled);
+                Assert.Empty(form.Get<ListBox>("DeviceList_listBox").Items);
             });
         }
     }

@@ -96,26 +96,22 @@ namespace FP22_Series.Tests
         [Fact]
         public void Job16_TabChangeShowsTheMatchingButtonGroups()
         {
-            Ui.Run(() =>
+            Ui.Connected("22", "14", (form, device) =>
             {
-                using (var device = new Device("22", "14"))
-                {
-                    var form = Ui.Connect(device);
-                    var sensor = form.Get<GroupBox>("UserButtons1_group");
-                    var onOff = form.Get<GroupBox>("UserButtons2_group");
-                    var pump = form.Get<GroupBox>("UserButtons3_group");
+                var sensor = form.Get<GroupBox>("UserButtons1_group");
+                var onOff = form.Get<GroupBox>("UserButtons2_group");
+                var pump = form.Get<GroupBox>("UserButtons3_group");
 
-                    form.SelectTab("Конфигурация");
-                    Assert.False(sensor.Visible || onOff.Visible || pump.Visible);
+                form.SelectTab("Конфигурация");
+                Assert.False(sensor.Visible || onOff.Visible || pump.Visible);
 
-                    form.SelectTab("Насос");
-                    Assert.True(onOff.Visible && pump.Visible);
-                    Assert.False(sensor.Visible);
+                form.SelectTab("Насос");
+                Assert.True(onOff.Visible && pump.Visible);
+                Assert.False(sensor.Visible);
 
-                    form.SelectTab("ФП22-М");
-                    Assert.True(sensor.Visible && onOff.Visible);
-                    Assert.False(pump.Visible);
-                }
+                form.SelectTab("ФП22-М");
+                Assert.True(sensor.Visible && onOff.Visible);
+                Assert.False(pump.Visible);
             });
         }
     }

@@ -12,107 +12,91 @@ namespace FP22_Series.Tests
         [Fact]
         public void Job7_TkTabShowsLiveValuesAndStatus()
         {
-            Ui.Run(() =>
+            Ui.Connected("11", "03", (form, device) =>
             {
-                using (var device = new Device("11", "03"))
-                {
-                    var form = Ui.Connect(device);
-                    Assert.Equal("ФП11.2к-М", form.Get<TabControl>("tabControl1").SelectedTab.Text);
-                    Assert.Equal(0, form.Get<ComboBox>("SensorType_comboBox").SelectedIndex);
-                    form.WaitText("FP11_Sensor_TK.StateExchange_label", "Обмен данными с блоком датчика");
-                    form.WaitText("FP11_Sensor_TK.CurrentVotageTK_value", t => t.Contains(','), "a voltage");
-                    Assert.Equal("Рабочий режим", form.Text("FP11_Sensor_TK.OperationMode_label"));
-                    Assert.Equal("CH₄", form.Text("FP11_Sensor_TK.SensorType_label"));
-                    // Identification starts with a settings read.
-                    form.WaitText("FP11_Sensor_TK.NullVoltageTK_value", "1000,0");
-                    form.WaitText("FP11_Sensor_TK.Threshold3TK_value", "2,00");
-                }
+                Assert.Equal("ФП11.2к-М", form.Get<TabControl>("tabControl1").SelectedTab.Text);
+                Assert.Equal(0, form.Get<ComboBox>("SensorType_comboBox").SelectedIndex);
+                form.WaitText("FP11_Sensor_TK.StateExchange_label", "Обмен данными с блоком датчика");
+                form.WaitText("FP11_Sensor_TK.CurrentVotageTK_value", t => t.Contains(','), "a voltage");
+                Assert.Equal("Рабочий режим", form.Text("FP11_Sensor_TK.OperationMode_label"));
+                Assert.Equal("CH₄", form.Text("FP11_Sensor_TK.SensorType_label"));
+                // Identification starts with a settings read.
+                form.WaitText("FP11_Sensor_TK.NullVoltageTK_value", "1000,0");
+                form.WaitText("FP11_Sensor_TK.Threshold3TK_value", "2,00");
             });
         }
 
         [Fact]
         public void Job7_TkSettingsWrittenInSetupModeComeBackOnTheNextRead()
         {
-            Ui.Run(() =>
+            Ui.Connected("11", "03", (form, device) =>
             {
-                using (var device = new Device("11", "03"))
-                {
-                    var form = Ui.Connect(device);
-                    form.Press("ChangeOperationMode_button");
-                    form.WaitText("FP11_Sensor_TK.OperationMode_label", "Режим настройки");
-                    form.WaitEnabled("WriteSetting_button");
+                form.Press("ChangeOperationMode_button");
+                form.WaitText("FP11_Sensor_TK.OperationMode_label", "Режим настройки");
+                form.WaitEnabled("WriteSetting_button");
 
-                    string[] boxes = { "SettingConcentrationTK_value", "Threshold1TK_value", "Threshold2TK_value", "Threshold3TK_value" };
-                    string[] values = { "3,25", "0,75", "1,50", "2,75" };
-                    for (int i = 0; i < 4; i++) form.Get<TextBox>("FP11_Sensor_TK." + boxes[i]).Text = values[i];
-                    form.Press("WriteSetting_button");
-                    Ui.Until(() => device.Requests("0d 05 10 0b 96 00 13 01").Any(), "thresholds 2 and 3 to be written");
-                    Assert.Single(device.Requests("0d 05 10 0a 45 01 4b 00"));
+                string[] boxes = { "SettingConcentrationTK_value", "Threshold1TK_value", "Threshold2TK_value", "Threshold3TK_value" };
+                string[] values = { "3,25", "0,75", "1,50", "2,75" };
+                for (int i = 0; i < 4; i++) form.Get<TextBox>("FP11_Sensor_TK." + boxes[i]).Text = values[i];
+                form.Press("WriteSetting_button");
+                Ui.Until(() => device.Requests("0d 05 10 0b 96 00 13 01").Any(), "thresholds 2 and 3 to be written");
+                Assert.Single(device.Requests("0d 05 10 0a 45 01 4b 00"));
 
-                    foreach (string box in boxes) form.Get<TextBox>("FP11_Sensor_TK." + box).Text = "";
-                    form.Press("ReadSetting_button");
-                    for (int i = 0; i < 4; i++) form.WaitText("FP11_Sensor_TK." + boxes[i], values[i]);
-                }
+                foreach (string box in boxes) form.Get<TextBox>("FP11_Sensor_TK." + box).Text = "";
+                form.Press("ReadSetting_button");
+                for (int i = 0; i < 4; i++) form.WaitText("FP11_Sensor_TK." + boxes[i], values[i]);
             });
         }
 
         [Fact]
         public void Job8_OpticalTabShowsLiveValuesChartAndSettings()
         {
-            Ui.Run(() =>
+            Ui.Connected("11", "0b", (form, device) =>
             {
-                using (var device = new Device("11", "0b"))
-                {
-                    var form = Ui.Connect(device);
-                    Assert.Equal("tabPage5", form.Get<TabControl>("tabControl1").SelectedTab.Name);
-                    Assert.Equal(2, form.Get<ComboBox>("SensorType_comboBox").SelectedIndex);
-                    form.WaitText("FP11_Sensor_OPT.StateExchange_label", "Обмен данными с блоком датчика");
-                    form.WaitText("FP11_Sensor_OPT.CurrentConcentration_value", t => t.Contains(','), "a concentration");
-                    Assert.Equal("CH₄", form.Text("FP11_Sensor_OPT.SensorType_label"));
+                Assert.Equal("tabPage5", form.Get<TabControl>("tabControl1").SelectedTab.Name);
+                Assert.Equal(2, form.Get<ComboBox>("SensorType_comboBox").SelectedIndex);
+                form.WaitText("FP11_Sensor_OPT.StateExchange_label", "Обмен данными с блоком датчика");
+                form.WaitText("FP11_Sensor_OPT.CurrentConcentration_value", t => t.Contains(','), "a concentration");
+                Assert.Equal("CH₄", form.Text("FP11_Sensor_OPT.SensorType_label"));
 
-                    var points = form.Get<Chart>("FP11_Sensor_OPT.SensorVoltOPT_chart").Series[0].Points;
-                    int before = points.Count;
-                    Ui.Until(() => points.Count > before + 2, "the chart to move");
+                var points = form.Get<Chart>("FP11_Sensor_OPT.SensorVoltOPT_chart").Series[0].Points;
+                int before = points.Count;
+                Ui.Until(() => points.Count > before + 2, "the chart to move");
 
-                    string[] boxes = { "NullVoltageOPT_value", "ConcentrationVoltage1OPT_value", "ConcentrationVoltage2OPT_value",
-                        "SettingConcentration1OPT_value", "Threshold1OPT_value", "SettingConcentration2OPT_value",
-                        "Threshold2OPT_value", "Threshold3OPT_value" };
-                    string[] values = { "1000,0", "1500,0", "2000,0", "2,50", "0,50", "5,00", "1,00", "2,00" };
-                    for (int i = 0; i < boxes.Length; i++) form.WaitText("FP11_Sensor_OPT." + boxes[i], values[i]);
-                }
+                string[] boxes = { "NullVoltageOPT_value", "ConcentrationVoltage1OPT_value", "ConcentrationVoltage2OPT_value",
+                    "SettingConcentration1OPT_value", "Threshold1OPT_value", "SettingConcentration2OPT_value",
+                    "Threshold2OPT_value", "Threshold3OPT_value" };
+                string[] values = { "1000,0", "1500,0", "2000,0", "2,50", "0,50", "5,00", "1,00", "2,00" };
+                for (int i = 0; i < boxes.Length; i++) form.WaitText("FP11_Sensor_OPT." + boxes[i], values[i]);
             });
         }
 
         [Fact]
         public void Job8_OpticalSettingsAndConcentrationShotsReachTheInstrument()
         {
-            Ui.Run(() =>
+            Ui.Connected("11", "0b", (form, device) =>
             {
-                using (var device = new Device("11", "0b"))
-                {
-                    var form = Ui.Connect(device);
-                    form.Press("ChangeOperationMode_button");
-                    form.WaitText("FP11_Sensor_OPT.OperationMode_label", "Режим настройки");
-                    form.WaitEnabled("WriteSetting_button");
+                form.Press("ChangeOperationMode_button");
+                form.WaitText("FP11_Sensor_OPT.OperationMode_label", "Режим настройки");
+                form.WaitEnabled("WriteSetting_button");
 
-                    string[] boxes = { "Threshold1OPT_value", "Threshold2OPT_value", "Threshold3OPT_value", "SettingConcentration1OPT_value", "SettingConcentration2OPT_value" };
-                    string[] values = { "0,75", "1,25", "2,50", "3,50", "6,25" };
-                    for (int i = 0; i < boxes.Length; i++) form.Get<TextBox>("FP11_Sensor_OPT." + boxes[i]).Text = values[i];
+                string[] boxes = { "Threshold1OPT_value", "Threshold2OPT_value", "Threshold3OPT_value", "SettingConcentration1OPT_value", "SettingConcentration2OPT_value" };
+                string[] values = { "0,75", "1,25", "2,50", "3,50", "6,25" };
+                for (int i = 0; i < boxes.Length; i++) form.Get<TextBox>("FP11_Sensor_OPT." + boxes[i]).Text = values[i];
 
-                    form.Press("WriteSetting_button");
-                    Ui.Until(() => device.Requests("0d 0d 12 0b 7d 00 fa 00").Any(), "thresholds 2 and 3 to be written");
-                    Assert.Single(device.Requests("0d 0d 12 0a 00 00 4b 00"));
+                form.Press("WriteSetting_button");
+                Ui.Until(() => device.Requests("0d 0d 12 0b 7d 00 fa 00").Any(), "thresholds 2 and 3 to be written");
+                Assert.Single(device.Requests("0d 0d 12 0a 00 00 4b 00"));
 
-                    form.Press("SetConcVoltage_button");
-                    Ui.Until(() => device.Requests("0d 0d 12 0e 5e 01").Any(), "the shot with concentration 1");
-                    Assert.Equal("Отстрел концентрации 2", form.Text("ChangeMeasurementSource_button"));
-                    form.Press("ChangeMeasurementSource_button");
-                    Ui.Until(() => device.Requests("0d 0d 12 0e 71 02").Any(), "the shot with concentration 2");
+                form.Press("SetConcVoltage_button");
+                Ui.Until(() => device.Requests("0d 0d 12 0e 5e 01").Any(), "the shot with concentration 1");
+                Assert.Equal("Отстрел концентрации 2", form.Text("ChangeMeasurementSource_button"));
+                form.Press("ChangeMeasurementSource_button");
+                Ui.Until(() => device.Requests("0d 0d 12 0e 71 02").Any(), "the shot with concentration 2");
 
-                    foreach (string box in boxes) form.Get<TextBox>("FP11_Sensor_OPT." + box).Text = "";
-                    form.Press("ReadSetting_button");
-                    for (int i = 0; i < boxes.Length; i++) form.WaitText("FP11_Sensor_OPT." + boxes[i], values[i]);
-                }
+                foreach (string box in boxes) form.Get<TextBox>("FP11_Sensor_OPT." + box).Text = "";
+                form.Press("ReadSetting_button");
+                for (int i = 0; i < boxes.Length; i++) form.WaitText("FP11_Sensor_OPT." + boxes[i], values[i]);
             });
         }
 

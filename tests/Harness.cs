@@ -176,6 +176,18 @@ namespace FP22_Series.Tests
             return form;
         }
 
+        /// <summary>Runs the body with a window connected to the stand-in playing that instrument.</summary>
+        public static void Connected(string type, string sensor, Action<Form1, Device> body)
+        {
+            Run(() =>
+            {
+                using (var device = new Device(type, sensor))
+                {
+                    body(Connect(device), device);
+                }
+            });
+        }
+
         /// <summary>Waits until the button can be pressed, then presses it.</summary>
         public static void Press(this Form1 form, string button)
         {
