@@ -170,6 +170,9 @@ namespace FP22_Series_v3._2._0
 			
 			// 250000 baud, 8N1. The device replies only to requests, so no handshaking is set.
 			Device = new SerialPort(DeviceList_listBox.SelectedItem.ToString(),250000,Parity.None,8,StopBits.One);
+			// A reply that is not all there within one 10 ms exchange tick is dropped, so the read
+			// does not wait for ever and take the next reply's bytes as its own.
+			Device.ReadTimeout = 10;
 			
 			try
 			{
@@ -180,6 +183,9 @@ namespace FP22_Series_v3._2._0
 				// Scanning stops only after the port opened; on failure the catch restarts it.
 				FindDevices_timer.Stop();
 				
+				// A lost device leaves State wherever its last step put it, so every connection
+				// starts again from the identification.
+				State = 0;
 				ExchangeWithDevice_timer.Interval = 10;
 				ExchangeWithDevice_timer.Start();
 			}
@@ -211,17 +217,28 @@ namespace FP22_Series_v3._2._0
 		
 		/// <summary>
 		/// Runs on the serial port's worker thread. It reads exactly ReceivedBytesThreshold bytes,
-		/// blocking until they arrive, then sets isReceived for the UI-thread state machine. The
-		/// flag is set last so RcBuf is full when the UI sees it.
+		/// waiting at most ReadTimeout for each, then sets isReceived for the UI-thread state
+		/// machine. The flag is set last so RcBuf is full when the UI sees it.
 		/// </summary>
 		void ReceivedData(object sender, SerialDataReceivedEventArgs e)
 		{
 			// Eof events carry no reply bytes.
 			if(e.EventType == SerialData.Eof) return;
 			
-			for(int i = 0; i < Device.ReceivedBytesThreshold; i++)
+			// The UI thread may close and drop Device meanwhile, so the port that raised the event
+			// is read. A port closed or unplugged under the read, or a reply cut short, leaves
+			// isReceived clear and the state machine's timeout asks again.
+			SerialPort port = (SerialPort)sender;
+			try
 			{
-				RcBuf[i] = (byte)Device.ReadByte();
+				for(int i = 0; i < port.ReceivedBytesThreshold; i++)
+				{
+					RcBuf[i] = (byte)port.ReadByte();
+				}
+			}
+			catch
+			{
+				return;
 			}
 			
 			isReceived = true;

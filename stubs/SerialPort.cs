@@ -5,6 +5,7 @@
 // another one whenever at least ReceivedBytesThreshold bytes wait, as the Windows port does.
 // Parity, StopBits, SerialData and the event's delegate stay Mono's.
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
@@ -46,6 +47,9 @@ namespace System.IO.Ports
             }
         }
 
+        /// <summary>Milliseconds ReadByte and Read wait for a byte; -1, the default, waits for ever.</summary>
+        public int ReadTimeout { get; set; } = -1;
+
         public int BytesToRead
         {
             get { lock (gate) return received.Count; }
@@ -86,7 +90,7 @@ namespace System.IO.Ports
             Close();
         }
 
-        /// <summary>Blocks until a byte comes; throws once the port is closed.</summary>
+        /// <summary>Waits until a byte comes; throws once the port is closed or ReadTimeout passes.</summary>
         public int ReadByte()
         {
             lock (gate)
@@ -123,10 +127,13 @@ namespace System.IO.Ports
 
         private void WaitForData()
         {
+            var watch = Stopwatch.StartNew();
             while (received.Count == 0)
             {
                 if (!isOpen) throw new InvalidOperationException("The port is closed.");
-                Monitor.Wait(gate);
+                if (ReadTimeout < 0) Monitor.Wait(gate);
+                else if (watch.ElapsedMilliseconds >= ReadTimeout || !Monitor.Wait(gate, ReadTimeout - (int)watch.ElapsedMilliseconds))
+                    throw new TimeoutException("The operation has timed out.");
             }
         }
 
@@ -163,14 +170,8 @@ namespace System.IO.Ports
                     if (!isOpen) return;
                     handler = DataReceived;
                 }
-                try
-                {
-                    handler(this, args);
-                }
-                catch (Exception) when (!isOpen)
-                {
-                    // The port was closed while the handler read its bytes.
-                }
+                // As on Windows, an exception that the handler lets out ends the program.
+                handler(this, args);
             }
         }
 

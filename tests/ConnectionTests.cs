@@ -1,12 +1,15 @@
+using System;
+using System.IO.Ports;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using FP22_Series_v3._2._0;
 using Xunit;
 
 namespace FP22_Series.Tests
 {
-    /// <summary>Jobs 1, 2, 3, 9 and 17: finding, opening, identifying and losing the instrument.</summary>
+    /// <summary>Jobs 1, 2, 3, 9 and 17: finding, opening, identifying, reading and losing the instrument.</summary>
     public class ConnectionTests
     {
         [Fact]
@@ -129,16 +132,62 @@ namespace FP22_Series.Tests
         }
 
         [Fact]
-        public void Job17_LostDeviceReturnsTheWindowToScanning()
+        public void Job3_AReplyCutShortIsDropped_APortClosedUnderTheReaderEndsTheReadQuietly()
+        {
+            Ui.Connected("22", "14", (form, device) =>
+            {
+                form.Get<Timer>("ExchangeWithDevice_timer").Stop();
+                Ui.Pump(() => false, 300);
+                object port = form.Field<object>("Device");
+                var threshold = port.GetType().GetProperty("ReceivedBytesThreshold");
+                var args = (SerialDataReceivedEventArgs)Activator.CreateInstance(typeof(SerialDataReceivedEventArgs),
+                    BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { SerialData.Chars }, null);
+
+                // The 8-byte identification reply comes while 16 bytes are awaited.
+                threshold.SetValue(port, 64);
+                port.Call("Write", new byte[] { 0x0D, 0x00, 0x08, 0x05 }, 0, 4);
+                Ui.Until(() => (int)port.GetType().GetProperty("BytesToRead").GetValue(port) == 8, "the reply");
+                threshold.SetValue(port, 16);
+                form.SetField("isReceived", false);
+                var read = Task.Run(() => form.Call("ReceivedData", port, args));
+                Assert.True(read.Wait(3000), "The read waited for the rest of the reply.");
+                Assert.False(form.Field<bool>("isReceived"));
+
+                form.SetField("Device", null);
+                port.Call("Close");
+                form.Call("ReceivedData", port, args);
+                Assert.False(form.Field<bool>("isReceived"));
+            });
+        }
+
+        [Fact]
+        public void Job17_LostDeviceReturnsTheWindowToScanning_TheNextOneIsIdentifiedAfresh()
         {
             Ui.Connected("12", "08", (form, device) =>
             {
+                // The device is lost on the write of a pending command, which leaves State inside
+                // the 0x12 block.
+                var exchange = form.Get<Timer>("ExchangeWithDevice_timer");
+                Ui.Until(() => form.Field<ushort>("State") == 42, "the command step");
+                exchange.Stop();
                 device.Unplug();
+                form.SelectTab("Конфигурация");
+                form.Press("TestLED_button");
+                exchange.Start();
+
                 Ui.Until(() => form.Get<ListBox>("DeviceList_listBox").Enabled, "the port list to come back");
                 Assert.False(form.Get<TabControl>("tabControl1").Visible);
                 Assert.Null(form.Field<object>("Device"));
                 Assert.True(form.Get<Timer>("FindDevices_timer").Enabled);
                 Assert.Empty(form.Get<ListBox>("DeviceList_listBox").Items);
+
+                using (var other = new Device("09", "11"))
+                {
+                    form.WaitForPort(other.Port);
+                    form.DoubleClickPort(other.Port);
+                    Ui.Until(() => form.Get<TabControl>("tabControl1").Visible, "the new instrument to be identified");
+                    Assert.Equal("ФД09-М", form.Get<TabControl>("tabControl1").SelectedTab.Text);
+                }
             });
         }
     }
