@@ -151,10 +151,15 @@ namespace FP22_Series_v3._2._0
 							{
 								comports.Add((String)rk6.GetValue("PortName"));
 							}
+							rk6.Close();
+							rk5.Close();
 						}//(foreach(String s2 ...)
+						rk4.Close();
 					}//(if(_rx(.Match(s).Success))
 				}//(foreach(String s ...)
+				rk3.Close();
 			}//(foreach(String s3 ...)
+			rk2.Close();
 			return comports;
 		}
 		
@@ -579,6 +584,13 @@ namespace FP22_Series_v3._2._0
 									ChangeMeasurementSource_button.Enabled = false;
 									
 									State = 82;
+								}
+								else
+								{
+									// Any other sensor has no block, so it is asked again, as an
+									// unknown type is.
+									State--;
+									break;
 								}
 								
 								tabControl1.TabPages.Add(tabPage7);
