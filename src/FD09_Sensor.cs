@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace FP22_Series_v3._2._0
@@ -24,13 +25,14 @@ namespace FP22_Series_v3._2._0
         #endregion
 
         // доступ к значениям порога устновки давления
-        public UInt16 GetPressureValue { get { float val = float.Parse(this.SettingPressure_value.Text); return (UInt16)(val * 100);} }
+        public UInt16 GetPressureValue { get { float val = float.Parse(this.SettingPressure_value.Text.Replace(',', '.'), CultureInfo.InvariantCulture); return (UInt16)Math.Min(Math.Round(val * 100), UInt16.MaxValue);} }
         /// <summary>
-        /// The fields are stored in hundredths: the text "1,25" gives 125. float.Parse uses the
-        /// current culture, and the key filter in SettingParam_keyPress changes '.' to ',' for that
-        /// reason. A field still holding "-.--" makes float.Parse throw.
+        /// The fields are stored in hundredths, rounded: the text "1,25" gives 125. Both ',' (the
+        /// key filter in SettingParam_keyPress types it for '.') and '.' are read as the decimal
+        /// point, whatever the culture, and a value above 655.35 gives 655.35. A field still
+        /// holding "-.--" makes float.Parse throw.
         /// </summary>
-        public UInt16 GetThresholdValue { get { float val = float.Parse(this.Threshold_value.Text); return (UInt16)(val * 100);} }
+        public UInt16 GetThresholdValue { get { float val = float.Parse(this.Threshold_value.Text.Replace(',', '.'), CultureInfo.InvariantCulture); return (UInt16)Math.Min(Math.Round(val * 100), UInt16.MaxValue);} }
 
         //Команды датчика давления
         private enum PressureSensor_CMD
@@ -326,8 +328,8 @@ namespace FP22_Series_v3._2._0
             // Only digits, comma, point and Backspace are allowed. Any other key is swallowed.
             if ((ch < '0' || ch > '9') && ch != ',' && ch != '.' && ch != (char)Keys.Back)
                 e.Handled = true;
-            // The point is replaced with a comma so that float.Parse in GetPressureValue and
-            // GetThresholdValue accepts the text under a culture that uses a decimal comma.
+            // The point is replaced with a comma; GetPressureValue and GetThresholdValue read
+            // either as the decimal point.
             if (ch == '.') e.KeyChar = ',';
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace FP22_Series_v3._2._0
@@ -55,27 +56,27 @@ namespace FP22_Series_v3._2._0
         /// </summary>
         public ushort GetSettingConcentration1
         {
-            get { return (ushort)(float.Parse(SettingConcentration1OPT_value.Text) * 100); }
+            get { return (ushort)Math.Min(Math.Round(float.Parse(SettingConcentration1OPT_value.Text.Replace(',', '.'), CultureInfo.InvariantCulture) * 100), ushort.MaxValue); }
         }
 
         public ushort GetSettingConcentration2
         {
-            get { return (ushort)(float.Parse(SettingConcentration2OPT_value.Text) * 100); }
+            get { return (ushort)Math.Min(Math.Round(float.Parse(SettingConcentration2OPT_value.Text.Replace(',', '.'), CultureInfo.InvariantCulture) * 100), ushort.MaxValue); }
         }
 
         public ushort GetThershold1
         {
-            get { return (ushort)(float.Parse(Threshold1OPT_value.Text) * 100); }
+            get { return (ushort)Math.Min(Math.Round(float.Parse(Threshold1OPT_value.Text.Replace(',', '.'), CultureInfo.InvariantCulture) * 100), ushort.MaxValue); }
         }
 
         public ushort GetThershold2
         {
-            get { return (ushort)(float.Parse(Threshold2OPT_value.Text) * 100); }
+            get { return (ushort)Math.Min(Math.Round(float.Parse(Threshold2OPT_value.Text.Replace(',', '.'), CultureInfo.InvariantCulture) * 100), ushort.MaxValue); }
         }
 
         public ushort GetThershold3
         {
-            get { return (ushort)(float.Parse(Threshold3OPT_value.Text) * 100); }
+            get { return (ushort)Math.Min(Math.Round(float.Parse(Threshold3OPT_value.Text.Replace(',', '.'), CultureInfo.InvariantCulture) * 100), ushort.MaxValue); }
         }
         #endregion
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace FP22_Series_v3._2._0
@@ -69,16 +70,16 @@ namespace FP22_Series_v3._2._0
         }
 
         /// <summary>
-        /// Reads the box as a percentage and returns hundredths: "1,25" gives 125. float.Parse uses
-        /// the current culture and throws on an empty box or on the "-.--" placeholder. The cast to
-        /// ushort discards the fractional part.
+        /// Reads the box as a percentage and returns hundredths, rounded: "1,25" gives 125. ',' and
+        /// '.' are both the decimal point, and a value above 655.35 gives 655.35. float.Parse throws
+        /// on an empty box or on the "-.--" placeholder.
         /// </summary>
         public ushort GetSettingConcentration
         {
             get
             {
-                float val_flt = float.Parse(SettingConcentrationTK_value.Text);
-                ushort val_ush = (ushort)(val_flt * 100);
+                float val_flt = float.Parse(SettingConcentrationTK_value.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                ushort val_ush = (ushort)Math.Min(Math.Round(val_flt * 100), ushort.MaxValue);
                 return val_ush;
             }
         }
@@ -87,8 +88,8 @@ namespace FP22_Series_v3._2._0
         {
             get
             {
-                float val_flt = float.Parse(Threshold1TK_value.Text);
-                ushort val_ush = (ushort)(val_flt * 100);
+                float val_flt = float.Parse(Threshold1TK_value.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                ushort val_ush = (ushort)Math.Min(Math.Round(val_flt * 100), ushort.MaxValue);
                 return val_ush;
             }
         }
@@ -97,8 +98,8 @@ namespace FP22_Series_v3._2._0
         {
             get
             {
-                float val_flt = float.Parse(Threshold2TK_value.Text);
-                ushort val_ush = (ushort)(val_flt * 100);
+                float val_flt = float.Parse(Threshold2TK_value.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                ushort val_ush = (ushort)Math.Min(Math.Round(val_flt * 100), ushort.MaxValue);
                 return val_ush;
             }
         }
@@ -107,8 +108,8 @@ namespace FP22_Series_v3._2._0
         {
             get
             {
-                float val_flt = float.Parse(Threshold3TK_value.Text);
-                ushort val_ush = (ushort)(val_flt * 100);
+                float val_flt = float.Parse(Threshold3TK_value.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                ushort val_ush = (ushort)Math.Min(Math.Round(val_flt * 100), ushort.MaxValue);
                 return val_ush;
             }
         }
@@ -434,8 +435,8 @@ namespace FP22_Series_v3._2._0
                 e.Handled = true;
             }
 
-            // A typed dot is turned into a comma, so input matches a culture whose decimal
-            // separator is a comma before float.Parse reads it. Character 8 is Backspace.
+            // A typed dot is turned into a comma, which the getters read as the decimal point.
+            // Character 8 is Backspace.
             if (ch == '.') e.KeyChar = ',';
         }
         #endregion

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 
@@ -91,13 +92,13 @@ namespace FP22_Series_v3._2._0
         {
             get
             {
-                // The key filter turns '.' into ',', so the text matches a culture whose decimal
-                // separator is a comma.
-                float concentration = float.Parse(SettingConcentrationTK_value.Text);
-                // The entered text is parsed with the current culture and scaled by 100. The cast
-                // truncates, so "1,25" becomes 125, and any fraction left after scaling is
-                // dropped. A value above 655.35 does not fit in a ushort.
-                return (ushort)(concentration * 100);
+                // The key filter turns '.' into ',', and a value read from the device shows the
+                // current culture's separator, so either is read as the decimal point.
+                float concentration = float.Parse(SettingConcentrationTK_value.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                // Scaled by 100 and rounded, so "1,25" becomes 125 even where the float product
+                // lands just below it. A value above 655.35 does not fit in a ushort and is sent
+                // as 655.35.
+                return (ushort)Math.Min(Math.Round(concentration * 100), ushort.MaxValue);
             }
         }
 
@@ -106,8 +107,8 @@ namespace FP22_Series_v3._2._0
         {
             get
             {
-                float concentration = float.Parse(Threshold1TK_value.Text);
-                return (ushort)(concentration * 100);
+                float concentration = float.Parse(Threshold1TK_value.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                return (ushort)Math.Min(Math.Round(concentration * 100), ushort.MaxValue);
             }
         }
 
@@ -116,8 +117,8 @@ namespace FP22_Series_v3._2._0
         {
             get
             {
-                float concentration = float.Parse(Threshold2TK_value.Text);
-                return (ushort)(concentration * 100);
+                float concentration = float.Parse(Threshold2TK_value.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                return (ushort)Math.Min(Math.Round(concentration * 100), ushort.MaxValue);
             }
         }
 
@@ -126,8 +127,8 @@ namespace FP22_Series_v3._2._0
         {
             get
             {
-                float concentration = float.Parse(Threshold3TK_value.Text);
-                return (ushort)(concentration * 100);
+                float concentration = float.Parse(Threshold3TK_value.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                return (ushort)Math.Min(Math.Round(concentration * 100), ushort.MaxValue);
             }
         }
 

@@ -132,7 +132,8 @@ namespace FP22_Series.Tests
                 AssertNear(volts, form.Number(tk + "ConcentrationVoltageTK_value"), 60);
 
                 string[] boxes = { "SettingConcentrationTK_value", "Threshold1TK_value", "Threshold2TK_value", "Threshold3TK_value" };
-                string[] values = { "4,50", "0,25", "1,75", "3,00" };
+                // 0,53 × 100 as a float lands just below 53: the setting still goes out as 53.
+                string[] values = { "4,50", "0,53", "1,75", "3,00" };
                 for (int i = 0; i < 4; i++) form.Get<TextBox>(tk + boxes[i]).Text = values[i];
                 form.Press("WriteSetting_button");
                 form.WaitEnabled("ReadSetting_button");

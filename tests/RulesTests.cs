@@ -62,6 +62,10 @@ namespace FP22_Series.Tests
                 // The TK settings come from the tab of the connected type, and from none else.
                 form.SetField("DeviceType", (byte)0x22);
                 Assert.Equal(new byte[] { 0x0D, 0x05, 0x10, 0x0A, 0xFA, 0x00, 0x32, 0x00 }, Pack(form, 0x01, 0x0A));
+                // A setting that does not fit in its two bytes goes out as the largest they hold,
+                // not wrapped round.
+                Type(form, "FP22_Sensor.SettingConcentrationTK_value", "700");
+                Assert.Equal(new byte[] { 0x0D, 0x05, 0x10, 0x0A, 0xFF, 0xFF, 0x32, 0x00 }, Pack(form, 0x01, 0x0A));
                 form.SetField("DeviceType", (byte)0x11);
                 Assert.Equal(new byte[] { 0x0D, 0x05, 0x10, 0x0A, 0x7D, 0x00, 0x4B, 0x00 }, Pack(form, 0x01, 0x0A));
                 Assert.Equal(new byte[] { 0x0D, 0x05, 0x10, 0x0B, 0x96, 0x00, 0x13, 0x01 }, Pack(form, 0x01, 0x0B));
