@@ -191,6 +191,7 @@ namespace FP22_Series_v3._2._0
                 else
                 {
                     this.ThresholdValues_label.Text = "Ошибка настройки";
+                    this.ThresholdValues_label.BackColor = System.Drawing.Color.Red;
                 }
 
                 // The optical sensor measures methane only.

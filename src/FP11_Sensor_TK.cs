@@ -244,11 +244,10 @@ namespace FP22_Series_v3._2._0
                     }
                     else
                     {
-                        // This branch sets only the text, so the label keeps whatever colour it
-                        // had before.
                         if ((SensorTK.StatusByte & 0x04) != 0x00)
                         {
                             this.ThresholdValues_label.Text = "Ошибка настройки";
+                            this.ThresholdValues_label.BackColor = System.Drawing.Color.Red;
                         }
                     }
                 }

@@ -271,6 +271,7 @@ namespace FP22_Series_v3._2._0
                         if ((SensorTK.StatusByte & 0x04) != 0)
                         {
                             ThresholdValues_label.Text = "Ошибка настройки";
+                            ThresholdValues_label.BackColor = Color.Red;
                         }
                 }
 
