@@ -54,7 +54,7 @@ namespace FP22_Series_v3._2._0
         //Структура
         private Pressure_DataPack Pressure = new Pressure_DataPack();
         float[] chart = new float[200];
-        int count = 0;
+        int count = -1;
 
         #region Конструктор
 
@@ -74,9 +74,9 @@ namespace FP22_Series_v3._2._0
             SettingPressure_value.Text = "-.--";            //Настроечное значение
             Threshold_value.Text = "-.--";                  //Пороговое значение
 
-            // Resetting count empties the plot history logically. The old values stay in the array
-            // until they are overwritten.
-            this.count = 0;
+            // count is the index of the newest sample, so -1 empties the plot history logically.
+            // The old values stay in the array until they are overwritten.
+            this.count = -1;
         }
 
         #endregion
@@ -106,9 +106,8 @@ namespace FP22_Series_v3._2._0
                     // 1000.0.
                     CurrentVotage_value.Text = string.Format("{0:F1}", (float)(Pressure.CurrentVoltage / 40.0));//Отображаем
 
-                    // The first sample goes to index 1, and index 0 is never written. The loop
-                    // below draws indices 0 to count-1, so the newest sample is stored but not
-                    // drawn until the next packet arrives.
+                    // The first sample goes to index 0, and the loop below draws indices 0 to
+                    // count, the newest sample included.
                     count++;
                     // When the buffer is full, count is held at 199 and every value moves one
                     // place left, so the plot scrolls and keeps the last 200 points.
@@ -125,7 +124,7 @@ namespace FP22_Series_v3._2._0
                     chart[count] = (float)(Pressure.CurrentVoltage / 40.0);
 
                     SensorVolt_chart.Series[0].Points.Clear();
-                    for (int i = 0; i < count; i++)
+                    for (int i = 0; i <= count; i++)
                     {
                         SensorVolt_chart.Series[0].Points.AddXY(i, chart[i]);
                     }

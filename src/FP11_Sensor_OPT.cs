@@ -94,7 +94,7 @@ namespace FP22_Series_v3._2._0
             this.Threshold1OPT_value.Text = "-.--";
             this.Threshold2OPT_value.Text = "-.--";
             this.Threshold3OPT_value.Text = "-.--";
-            countOPT = 0;
+            countOPT = -1;
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace FP22_Series_v3._2._0
                     chartOPT[countOPT] = SensorOPT.CurrentVoltage / 10.0F;
 
                     this.SensorVoltOPT_chart.Series[0].Points.Clear();
-                    for (int i = 0; i < countOPT; i++)
+                    for (int i = 0; i <= countOPT; i++)
                     {
                         this.SensorVoltOPT_chart.Series[0].Points.AddXY(i, chartOPT[i]);
                     }
@@ -239,7 +239,7 @@ namespace FP22_Series_v3._2._0
 
         #region Работа с графиком
         float[] chartOPT = new float[200];
-        int countOPT = 0;
+        int countOPT = -1;
 
         int DownX = 0, DownY = 0, UpX = 0, UpY = 0;
         double valX, valY, startX, startY;

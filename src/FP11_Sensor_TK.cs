@@ -127,9 +127,9 @@ namespace FP22_Series_v3._2._0
             this.Threshold1TK_value.Text = "-.--";
             this.Threshold2TK_value.Text = "-.--";
             this.Threshold3TK_value.Text = "-.--";
-            // Restarts the chart buffer on reset. Old samples stay in the array until they are
-            // overwritten.
-            countTK = 0;
+            // Restarts the chart buffer on reset: countTK is the index of the newest sample. Old
+            // samples stay in the array until they are overwritten.
+            countTK = -1;
         }
 
         /// <summary>
@@ -171,10 +171,9 @@ namespace FP22_Series_v3._2._0
 
                     this.SensorVoltTK_chart.Series[0].Points.Clear();
 
-                    // The loop stops before countTK, so the value just stored is not plotted until
-                    // the next packet. The chart shows at most 199 points, indexed 0..198 on the X
-                    // axis.
-                    for (int i = 0; i < countTK; i++)
+                    // The loop plots up to the value just stored. The chart shows at most 200
+                    // points, indexed 0..199 on the X axis.
+                    for (int i = 0; i <= countTK; i++)
                     {
                         this.SensorVoltTK_chart.Series[0].Points.AddXY(i, chartTK[i]);
                     }
@@ -323,7 +322,7 @@ namespace FP22_Series_v3._2._0
 
         #region Работа с графиком
         float[] chartTK = new float[200];
-        int countTK = 0;
+        int countTK = -1;
 
         int DownX = 0, DownY = 0, UpX = 0, UpY = 0;
         double valX, valY, startX, startY;

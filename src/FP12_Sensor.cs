@@ -50,7 +50,7 @@ namespace FP22_Series_v3._2._0
         }
 
         float[] chartPP = new float[200];
-        int countPP = 0;
+        int countPP = -1;
         public FP12_Sensor()
         {
             InitializeComponent();
@@ -67,9 +67,9 @@ namespace FP22_Series_v3._2._0
             ThresholdPP_ADC_value.Text = "-.--";
             ThresholdPP_Voltage_value.Text = "-.--";
 
-            // Resetting the count makes the next reply restart the chart from slot 1; old samples
+            // Resetting the count makes the next reply restart the chart from slot 0; old samples
             // stay in the array until overwritten.
-            countPP = 0;
+            countPP = -1;
         }
 
         public void DecodeAnswerPackPP(byte[] data)
@@ -102,10 +102,9 @@ namespace FP22_Series_v3._2._0
                     chartPP[countPP] = (float)(SensorPP.CurrentVoltage/ 4.0);
 
                     SensorVoltPP_chart.Series[0].Points.Clear();
-                    // Plots only indices below countPP, so the sample just written at
-                    // chartPP[countPP] is not drawn until the next reply; before any reply the
-                    // chart holds the single point (0,0) added in the constructor.
-                    for (int i = 0; i < countPP; i++)
+                    // Plots indices up to countPP, the sample just written included; before any
+                    // reply the chart holds the single point (0,0) added in the constructor.
+                    for (int i = 0; i <= countPP; i++)
                     {
                         SensorVoltPP_chart.Series[0].Points.AddXY(i, chartPP[i]);
                     }

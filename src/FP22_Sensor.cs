@@ -59,11 +59,11 @@ namespace FP22_Series_v3._2._0
 
         // Массив и счетчик точек показаний напряжения на сенсоре ТК
         private float[] chartTK = new float[200];
-        private int countTK = 0;
+        private int countTK = -1;
 
         // Массив и счетчик точек показаний напряжения на сенсоре ПП
         private float[] chartPP = new float[200];
-        private int countPP = 0;
+        private int countPP = -1;
 
 
         // Конструктор UserControl
@@ -147,10 +147,10 @@ namespace FP22_Series_v3._2._0
             Threshold2TK_value.Text = "-.--";
             Threshold3TK_value.Text = "-.--";
 
-            // Resetting the counters restarts both histories. Old array values stay in place until
-            // they are overwritten.
-            countTK = 0;
-            countPP = 0;
+            // Resetting the counters (the index of the newest sample) restarts both histories. Old
+            // array values stay in place until they are overwritten.
+            countTK = -1;
+            countPP = -1;
         }
 
         // Функция расшифровки пакета-ответа по данному сенсору ТК
@@ -177,8 +177,8 @@ namespace FP22_Series_v3._2._0
 
                     // Once 200 samples exist, the counter stays at 199 and the history shifts left
                     // by one, so the oldest sample drops out and the newest always lands in the
-                    // last slot. Before that, the first sample goes to index 1, because the
-                    // counter is incremented before it is used.
+                    // last slot. Before that, the first sample goes to index 0, because the
+                    // counter starts at -1 and is incremented before it is used.
                     if (++countTK > 199)
                     {
                         countTK = 199;
@@ -189,11 +189,11 @@ namespace FP22_Series_v3._2._0
                     }
                     chartTK[countTK] = (float)(SensorTK.CurrentVoltage / 10f);
 
-                    // The series is rebuilt from the array on every packet. Only indices below
-                    // countTK are plotted, and X is the array index, which matches the designer's
-                    // fixed 0..200 X axis.
+                    // The series is rebuilt from the array on every packet. Indices up to countTK
+                    // are plotted, and X is the array index, which matches the designer's fixed
+                    // 0..200 X axis.
                     SensorVoltTK_chart.Series[0].Points.Clear();
-                    for (int count = 0; count < countTK; count++)
+                    for (int count = 0; count <= countTK; count++)
                     {
                         SensorVoltTK_chart.Series[0].Points.AddXY(count, chartTK[count]);
                     }
@@ -366,7 +366,7 @@ namespace FP22_Series_v3._2._0
                     chartPP[countPP] = (float)(SensorPP.CurrentVoltage / 10f);
 
                     SensorVoltPP_chart.Series[0].Points.Clear();
-                    for (int count = 0; count < countPP; count++)
+                    for (int count = 0; count <= countPP; count++)
                     {
                         SensorVoltPP_chart.Series[0].Points.AddXY(count, chartPP[count]);
                     }

@@ -21,7 +21,7 @@ namespace FP22_Series_v3._2._0
         /// </summary>
         private Pump_DataPack Pump;  //Данные в последнем сеансе экмена по насосу
         private float[] chartPump = new float[200];
-        private int countPump=0;
+        private int countPump=-1;
 
         public FPxx_Pump()
         {
@@ -210,7 +210,7 @@ namespace FP22_Series_v3._2._0
             PumpCurrent_chart.Series[0].Points.Clear();
             PumpCurrent_chart.Series[0].Points.AddXY(0, 0);
             // Resetting the counter restarts the chart from the left edge on the next valid reply.
-            countPump = 0;
+            countPump = -1;
         }
 
         //------------------------------------------------------------------------
@@ -245,7 +245,7 @@ namespace FP22_Series_v3._2._0
                     PumpFrequency_value.Text = Pump.Frequency.ToString();
                     //Заполняем график  
                     countPump++;
-                    // Keeps at most 199 points; once full, every reply shifts the history left by
+                    // Keeps at most 200 points; once full, every reply shifts the history left by
                     // one and writes the newest value at index 199.
                     if (countPump > 199)
                     {
@@ -256,14 +256,12 @@ namespace FP22_Series_v3._2._0
                             chartPump[i] = chartPump[i + 1];
                         }
                     }
-                    // Index 0 is never written on the first pass because countPump is incremented
-                    // before the store, so it keeps its initial 0.
+                    // countPump starts at -1, so the first value goes to index 0.
                     chartPump[countPump] = (Pump.Current / 2.0f);
                     //Стираем все точки содержащиеся в 1 серии
                     PumpCurrent_chart.Series[0].Points.Clear();
-                    // Plots indices 0..countPump-1, so the value just stored at countPump is not
-                    // drawn until the next reply.
-                    for (int i = 0; i < countPump; i++)
+                    // Plots indices 0..countPump, the value just stored included.
+                    for (int i = 0; i <= countPump; i++)
                     {
                         //Графики отображаются сразу от начала
                         PumpCurrent_chart.Series[0].Points.AddXY(i, chartPump[i]);
