@@ -279,18 +279,21 @@ namespace FP22_Series_v3._2._0
         private void SensorVolt_chart_MouseUp(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left) {
-                // The release point is clamped to the far edges of the plot. A release left of or
-                // above the plot leaves UpX or UpY at their previous value.
+                // The release point is clamped to the edges of the plot.
                 if ((e.X > 70) && (e.X < 495)) {
                     UpX = (e.X - 70);
                 } else if (e.X >= 495) {
                     UpX = 425;
+                } else {
+                    UpX = 0;
                 }
 
                 if ((e.Y > 20) && (e.Y < 295)) {
                     UpY = (e.Y - 20);
                 } else if (e.Y >= 295) {
                     UpY = 275;
+                } else {
+                    UpY = 0;
                 }
 
                 // A left-button drag down and to the right zooms to the selected rectangle. Pixel
@@ -304,10 +307,10 @@ namespace FP22_Series_v3._2._0
 
                     // For example, on a 500..2000 Y axis, a box from DownY 0 to UpY 275 keeps the
                     // range 500..2000.
-                    SensorVolt_chart.ChartAreas[0].AxisY.Minimum = minY + Math.Round((275 - UpY) * (maxY - minY) / 275);
-                    SensorVolt_chart.ChartAreas[0].AxisY.Maximum = minY + Math.Round((275 - DownY) * (maxY - minY) / 275);
-                    SensorVolt_chart.ChartAreas[0].AxisX.Minimum = minX + Math.Round(DownX * (maxX - minX) / 425);
-                    SensorVolt_chart.ChartAreas[0].AxisX.Maximum = minX + Math.Round(UpX * (maxX - minX) / 425);
+                    SensorVolt_chart.ChartAreas[0].AxisY.Minimum = minY + Math.Floor((275 - UpY) * (maxY - minY) / 275);
+                    SensorVolt_chart.ChartAreas[0].AxisY.Maximum = minY + Math.Ceiling((275 - DownY) * (maxY - minY) / 275);
+                    SensorVolt_chart.ChartAreas[0].AxisX.Minimum = minX + Math.Floor(DownX * (maxX - minX) / 425);
+                    SensorVolt_chart.ChartAreas[0].AxisX.Maximum = minX + Math.Ceiling(UpX * (maxX - minX) / 425);
                 }
 
                 // A left-button drag up and to the left resets the axes to the default view of

@@ -280,8 +280,10 @@ namespace FP22_Series_v3._2._0
             {
                 if (e.X > 70 && e.X < 495) UpX = e.X - 70;
                 else if (e.X >= 495) UpX = 425;
+                else UpX = 0;
                 if (e.Y > 20 && e.Y < 295) UpY = e.Y - 20;
                 else if (e.Y >= 295) UpY = 275;
+                else UpY = 0;
 
                 // Dragging down-right zooms into the selected rectangle; dragging up-left restores
                 // X from 0 to 200 and Y from 500 to 2000.
@@ -292,10 +294,10 @@ namespace FP22_Series_v3._2._0
                     double yMin = this.SensorVoltOPT_chart.ChartAreas[0].AxisY.Minimum;
                     double yMax = this.SensorVoltOPT_chart.ChartAreas[0].AxisY.Maximum;
 
-                    this.SensorVoltOPT_chart.ChartAreas[0].AxisY.Minimum = yMin + Math.Round(((275 - UpY) * (yMax - yMin) / 275.0));
-                    this.SensorVoltOPT_chart.ChartAreas[0].AxisY.Maximum = yMin + Math.Round(((275 - DownY) * (yMax - yMin) / 275.0));
-                    this.SensorVoltOPT_chart.ChartAreas[0].AxisX.Minimum = xMin + Math.Round(DownX * (xMax - xMin) / 425.0);
-                    this.SensorVoltOPT_chart.ChartAreas[0].AxisX.Maximum = xMin + Math.Round(UpX * (xMax - xMin) / 425.0);
+                    this.SensorVoltOPT_chart.ChartAreas[0].AxisY.Minimum = yMin + Math.Floor(((275 - UpY) * (yMax - yMin) / 275.0));
+                    this.SensorVoltOPT_chart.ChartAreas[0].AxisY.Maximum = yMin + Math.Ceiling(((275 - DownY) * (yMax - yMin) / 275.0));
+                    this.SensorVoltOPT_chart.ChartAreas[0].AxisX.Minimum = xMin + Math.Floor(DownX * (xMax - xMin) / 425.0);
+                    this.SensorVoltOPT_chart.ChartAreas[0].AxisX.Maximum = xMin + Math.Ceiling(UpX * (xMax - xMin) / 425.0);
                 }
 
                 if (DownX > UpX && DownY > UpY)

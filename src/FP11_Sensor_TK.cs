@@ -380,12 +380,13 @@ namespace FP22_Series_v3._2._0
         {
             if (e.Button == System.Windows.Forms.MouseButtons.Left)
             {
-                // The release point is clamped to the 425 by 275 plot area on the right and bottom
-                // edges.
+                // The release point is clamped to the 425 by 275 plot area on every edge.
                 if (e.X > 70 && e.X < 495) UpX = e.X - 70;
                 else if (e.X >= 495) UpX = 425;
+                else UpX = 0;
                 if (e.Y > 20 && e.Y < 295) UpY = e.Y - 20;
                 else if (e.Y >= 295) UpY = 275;
+                else UpY = 0;
 
                 // Dragging down-right zooms into the selected rectangle. Y is flipped because
                 // pixel rows grow downward while axis values grow upward. Example: with Y from 500
@@ -397,10 +398,10 @@ namespace FP22_Series_v3._2._0
                     double yMin = this.SensorVoltTK_chart.ChartAreas[0].AxisY.Minimum;
                     double yMax = this.SensorVoltTK_chart.ChartAreas[0].AxisY.Maximum;
 
-                    this.SensorVoltTK_chart.ChartAreas[0].AxisY.Minimum = yMin + Math.Round(((275 - UpY) * (yMax - yMin) / 275.0));
-                    this.SensorVoltTK_chart.ChartAreas[0].AxisY.Maximum = yMin + Math.Round(((275 - DownY) * (yMax - yMin) / 275.0));
-                    this.SensorVoltTK_chart.ChartAreas[0].AxisX.Minimum = xMin + Math.Round(DownX * (xMax - xMin) / 425.0);
-                    this.SensorVoltTK_chart.ChartAreas[0].AxisX.Maximum = xMin + Math.Round(UpX * (xMax - xMin) / 425.0);
+                    this.SensorVoltTK_chart.ChartAreas[0].AxisY.Minimum = yMin + Math.Floor(((275 - UpY) * (yMax - yMin) / 275.0));
+                    this.SensorVoltTK_chart.ChartAreas[0].AxisY.Maximum = yMin + Math.Ceiling(((275 - DownY) * (yMax - yMin) / 275.0));
+                    this.SensorVoltTK_chart.ChartAreas[0].AxisX.Minimum = xMin + Math.Floor(DownX * (xMax - xMin) / 425.0);
+                    this.SensorVoltTK_chart.ChartAreas[0].AxisX.Maximum = xMin + Math.Ceiling(UpX * (xMax - xMin) / 425.0);
                 }
 
                 // Dragging up-left restores the designer's default ranges: X from 0 to 200 and Y

@@ -243,10 +243,10 @@ namespace FP22_Series_v3._2._0
         {
             if (e.Button == MouseButtons.Left)
             {
-                // Clamps the release point to the plot box so a drag past the right or bottom edge
-                // zooms to the edge; a release left of or above the box keeps the old UpX or UpY.
-                if (e.X > 70 && e.X < 495) UpX = e.X - 70; else if (e.X >= 495) UpX = 425;
-                if (e.Y > 20 && e.Y < 295) UpY = e.Y - 20; else if (e.Y >= 295) UpY = 275;
+                // Clamps the release point to the plot box so a drag past any edge zooms to the
+                // edge.
+                if (e.X > 70 && e.X < 495) UpX = e.X - 70; else if (e.X >= 495) UpX = 425; else UpX = 0;
+                if (e.Y > 20 && e.Y < 295) UpY = e.Y - 20; else if (e.Y >= 295) UpY = 275; else UpY = 0;
 
                 // A drag down and to the right zooms to the box; Y is flipped because pixel rows
                 // grow downward while the axis grows upward. A drag up and to the left restores
@@ -258,13 +258,13 @@ namespace FP22_Series_v3._2._0
                     double minY = SensorVoltPP_chart.ChartAreas[0].AxisY.Minimum;
                     double maxY = SensorVoltPP_chart.ChartAreas[0].AxisY.Maximum;
 
-                    // Math.Round snaps the new limits to whole axis units, so a box narrower than
-                    // one unit of the current span can give equal minimum and maximum.
-                    SensorVoltPP_chart.ChartAreas[0].AxisY.Minimum = minY + Math.Round((275 - UpY) * (maxY - minY) / 275.0);
-                    SensorVoltPP_chart.ChartAreas[0].AxisY.Maximum = minY + Math.Round((275 - DownY) * (maxY - minY) / 275.0);
+                    // The new limits snap outward to whole axis units, so even a box narrower than
+                    // one unit keeps the minimum below the maximum.
+                    SensorVoltPP_chart.ChartAreas[0].AxisY.Minimum = minY + Math.Floor((275 - UpY) * (maxY - minY) / 275.0);
+                    SensorVoltPP_chart.ChartAreas[0].AxisY.Maximum = minY + Math.Ceiling((275 - DownY) * (maxY - minY) / 275.0);
 
-                    SensorVoltPP_chart.ChartAreas[0].AxisX.Minimum = minX + Math.Round(DownX * (maxX - minX) / 425.0);
-                    SensorVoltPP_chart.ChartAreas[0].AxisX.Maximum = minX + Math.Round(UpX * (maxX - minX) / 425.0);
+                    SensorVoltPP_chart.ChartAreas[0].AxisX.Minimum = minX + Math.Floor(DownX * (maxX - minX) / 425.0);
+                    SensorVoltPP_chart.ChartAreas[0].AxisX.Maximum = minX + Math.Ceiling(UpX * (maxX - minX) / 425.0);
                 }
                 else if (DownX > UpX && DownY > UpY)
                 {

@@ -446,10 +446,9 @@ namespace FP22_Series_v3._2._0
         {
             if (e.Button == MouseButtons.Left)
             {
-             // The release point is clamped to the right and bottom edges of the plot area. A
-             // release inside the left or top margin keeps the previous value.
-             if (e.X > 70 && e.X < 495) UpX = e.X - 70;  else if (e.X >= 495) UpX = 425;
-             if (e.Y > 20 && e.Y < 295 ) UpY = e.Y - 20; else if (e.Y >= 295) UpY = 275;
+             // The release point is clamped to the edges of the plot area.
+             if (e.X > 70 && e.X < 495) UpX = e.X - 70;  else if (e.X >= 495) UpX = 425; else UpX = 0;
+             if (e.Y > 20 && e.Y < 295 ) UpY = e.Y - 20; else if (e.Y >= 295) UpY = 275; else UpY = 0;
              // Dragging down and to the right zooms into the box. Because screen Y is inverted,
              // the lower pixel edge becomes the new Y minimum. For example, with Y 500..2000 and a
              // box from y 0 to 275, the full 500..2000 range is kept.
@@ -459,10 +458,10 @@ namespace FP22_Series_v3._2._0
               double Xmax =   SensorVoltTK_chart.ChartAreas[0].AxisX.Maximum;
               double Ymin =   SensorVoltTK_chart.ChartAreas[0].AxisY.Minimum;
               double Ymax =   SensorVoltTK_chart.ChartAreas[0].AxisY.Maximum;
-              SensorVoltTK_chart.ChartAreas[0].AxisY.Minimum = Ymin + Math.Round((275-UpY) * (Ymax - Ymin)/275.0);
-              SensorVoltTK_chart.ChartAreas[0].AxisY.Maximum = Ymin + Math.Round((275-DownY) * (Ymax - Ymin)/275.0);
-              SensorVoltTK_chart.ChartAreas[0].AxisX.Minimum = Xmin + Math.Round(DownX * (Xmax - Xmin)/425.0);
-              SensorVoltTK_chart.ChartAreas[0].AxisX.Maximum = Xmin + Math.Round(UpX * (Xmax - Xmin)/425.0);
+              SensorVoltTK_chart.ChartAreas[0].AxisY.Minimum = Ymin + Math.Floor((275-UpY) * (Ymax - Ymin)/275.0);
+              SensorVoltTK_chart.ChartAreas[0].AxisY.Maximum = Ymin + Math.Ceiling((275-DownY) * (Ymax - Ymin)/275.0);
+              SensorVoltTK_chart.ChartAreas[0].AxisX.Minimum = Xmin + Math.Floor(DownX * (Xmax - Xmin)/425.0);
+              SensorVoltTK_chart.ChartAreas[0].AxisX.Maximum = Xmin + Math.Ceiling(UpX * (Xmax - Xmin)/425.0);
              } if (DownX > UpX && DownY > UpY) 
              {
               SensorVoltTK_chart.ChartAreas[0].AxisX.Maximum = 200;
@@ -515,8 +514,8 @@ namespace FP22_Series_v3._2._0
         {
             if (e.Button == MouseButtons.Left)
             {
-                if (e.X > 70 && e.X < 495) UpX = e.X - 70; else if (e.X >= 495) UpX = 425;
-                if (e.Y > 20 && e.Y < 295) UpY = e.Y - 20; else if (e.Y >= 295) UpY = 275;
+                if (e.X > 70 && e.X < 495) UpX = e.X - 70; else if (e.X >= 495) UpX = 425; else UpX = 0;
+                if (e.Y > 20 && e.Y < 295) UpY = e.Y - 20; else if (e.Y >= 295) UpY = 275; else UpY = 0;
                 // Dragging down and to the right zooms into the dragged box, with the Y axis
                 // inverted to match screen coordinates.
                 if (DownX < UpX && DownY < UpY)
@@ -525,10 +524,10 @@ namespace FP22_Series_v3._2._0
                     double Xmax = SensorVoltPP_chart.ChartAreas[0].AxisX.Maximum;
                     double Ymin = SensorVoltPP_chart.ChartAreas[0].AxisY.Minimum;
                     double Ymax = SensorVoltPP_chart.ChartAreas[0].AxisY.Maximum;
-                    SensorVoltPP_chart.ChartAreas[0].AxisY.Minimum = Ymin + Math.Round((275 - UpY) * (Ymax - Ymin) / 275.0);
-                    SensorVoltPP_chart.ChartAreas[0].AxisY.Maximum = Ymin + Math.Round((275 - DownY) * (Ymax - Ymin) / 275.0);
-                    SensorVoltPP_chart.ChartAreas[0].AxisX.Minimum = Xmin + Math.Round(DownX * (Xmax - Xmin) / 425.0);
-                    SensorVoltPP_chart.ChartAreas[0].AxisX.Maximum = Xmin + Math.Round(UpX * (Xmax - Xmin) / 425.0);
+                    SensorVoltPP_chart.ChartAreas[0].AxisY.Minimum = Ymin + Math.Floor((275 - UpY) * (Ymax - Ymin) / 275.0);
+                    SensorVoltPP_chart.ChartAreas[0].AxisY.Maximum = Ymin + Math.Ceiling((275 - DownY) * (Ymax - Ymin) / 275.0);
+                    SensorVoltPP_chart.ChartAreas[0].AxisX.Minimum = Xmin + Math.Floor(DownX * (Xmax - Xmin) / 425.0);
+                    SensorVoltPP_chart.ChartAreas[0].AxisX.Maximum = Xmin + Math.Ceiling(UpX * (Xmax - Xmin) / 425.0);
 
                 }
                 // Dragging up and to the left restores the designer's default view of X 0..200 and

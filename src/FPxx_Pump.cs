@@ -149,8 +149,7 @@ namespace FP22_Series_v3._2._0
         {
             if (e.Button == MouseButtons.Left)
             {
-                // Release points past the right or bottom edge are clamped to the plot edge;
-                // points left of or above the origin keep the previous UpX or UpY.
+                // Release points past any edge are clamped to the plot edge.
                 if (e.X > 60 && e.X < 495)
                 {
                     UpX = e.X - 60;
@@ -158,6 +157,10 @@ namespace FP22_Series_v3._2._0
                 else if (e.X >= 495)
                 {
                     UpX = 435;
+                }
+                else
+                {
+                    UpX = 0;
                 }
 
                 if (e.Y > 20 && e.Y < 295)
@@ -167,6 +170,10 @@ namespace FP22_Series_v3._2._0
                 else if (e.Y >= 295)
                 {
                     UpY = 274;
+                }
+                else
+                {
+                    UpY = 0;
                 }
 
                 if (DownX < UpX && DownY < UpY)
@@ -178,12 +185,12 @@ namespace FP22_Series_v3._2._0
 
                     // The screen Y of the lower edge (UpY) gives the new axis minimum because
                     // screen Y is inverted: with a 0..150 range, UpY 220 gives minimum
-                    // round(55*150/275) = 30.
-                    PumpCurrent_chart.ChartAreas[0].AxisY.Minimum = minY + Math.Round((275 - UpY) * (maxY - minY) / 275);
-                    PumpCurrent_chart.ChartAreas[0].AxisY.Maximum = minY + Math.Round((275 - DownY) * (maxY - minY) / 275);
+                    // floor(55*150/275) = 30.
+                    PumpCurrent_chart.ChartAreas[0].AxisY.Minimum = minY + Math.Floor((275 - UpY) * (maxY - minY) / 275);
+                    PumpCurrent_chart.ChartAreas[0].AxisY.Maximum = minY + Math.Ceiling((275 - DownY) * (maxY - minY) / 275);
 
-                    PumpCurrent_chart.ChartAreas[0].AxisX.Minimum = minX + Math.Round(DownX * (maxX - minX) / 435);
-                    PumpCurrent_chart.ChartAreas[0].AxisX.Maximum = minX + Math.Round(UpX * (maxX - minX) / 435);
+                    PumpCurrent_chart.ChartAreas[0].AxisX.Minimum = minX + Math.Floor(DownX * (maxX - minX) / 435);
+                    PumpCurrent_chart.ChartAreas[0].AxisX.Maximum = minX + Math.Ceiling(UpX * (maxX - minX) / 435);
                 }
 
                 // Reset values match the axis limits set in the designer.

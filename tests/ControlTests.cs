@@ -30,7 +30,7 @@ namespace FP22_Series.Tests
 
                 // Plot pixels 100..300 × 100..250 of the 425 × 275 plot.
                 Drag(chart, MouseButtons.Left, 170, 120, 370, 270);
-                Assert.Equal(new double[] { 47, 141, 636, 1455 }, Axes(chart));
+                Assert.Equal(new double[] { 47, 142, 636, 1455 }, Axes(chart));
 
                 Drag(chart, MouseButtons.Left, 370, 270, 170, 120);
                 Assert.Equal(new double[] { 0, 200, 500, 2000 }, Axes(chart));
