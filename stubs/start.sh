@@ -14,8 +14,8 @@ fi
 registry="${MONO_REGISTRY_PATH:-/etc/mono/registry}"
 mkdir -p "$registry/LocalMachine/system/currentcontrolset/enum"
 
-# The setting boxes are read with the current culture and their key filter types ',', as on the
-# Russian Windows the program was written for.
+# Values show with a decimal comma, as on the Russian Windows the program was written for and as
+# the setting boxes' key filter types it.
 export LANG=ru_RU.UTF-8
 
 if [ $# -gt 0 ]; then
