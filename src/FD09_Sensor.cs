@@ -251,16 +251,24 @@ namespace FP22_Series_v3._2._0
             if (e.Button == MouseButtons.Left) {
                 if (e.X > 70) {
                     DownX = (e.X-70);
+                } else {
+                    DownX = 0;
                 }
                 if (e.Y > 20) {
                     DownY = (e.Y-20);
+                } else {
+                    DownY = 0;
                 }
             } else if (e.Button == MouseButtons.Right) {
                 if (e.X > 70) {
                     DownX = (e.X-70);
+                } else {
+                    DownX = 0;
                 }
                 if (e.Y > 20) {
                     DownY = (e.Y-20);
+                } else {
+                    DownY = 0;
                 }
 
                 double minX = SensorVolt_chart.ChartAreas[0].AxisX.Minimum;

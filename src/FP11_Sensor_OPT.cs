@@ -262,8 +262,8 @@ namespace FP22_Series_v3._2._0
         private void SensorVoltOPT_chart_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button != MouseButtons.Left && e.Button != MouseButtons.Right) return;
-            if (e.X > 70) DownX = e.X - 70;
-            if (e.Y > 20) DownY = e.Y - 20;
+            if (e.X > 70) DownX = e.X - 70; else DownX = 0;
+            if (e.Y > 20) DownY = e.Y - 20; else DownY = 0;
 
             if (e.Button == MouseButtons.Right)
             {

@@ -354,15 +354,14 @@ namespace FP22_Series_v3._2._0
         {
             if (e.Button == System.Windows.Forms.MouseButtons.Left)
             {
-                if (e.X > 70) DownX = e.X - 70;
-                if (e.Y > 20) DownY = e.Y - 20;
+                if (e.X > 70) DownX = e.X - 70; else DownX = 0;
+                if (e.Y > 20) DownY = e.Y - 20; else DownY = 0;
             }
             else if (e.Button == System.Windows.Forms.MouseButtons.Right)
             {
-                // The press point is updated only inside the plot area. A press left of or above
-                // it keeps the previous DownX and DownY.
-                if (e.X > 70) DownX = e.X - 70;
-                if (e.Y > 20) DownY = e.Y - 20;
+                // A press left of or above the plot area counts as its edge.
+                if (e.X > 70) DownX = e.X - 70; else DownX = 0;
+                if (e.Y > 20) DownY = e.Y - 20; else DownY = 0;
 
                 double xMin = this.SensorVoltTK_chart.ChartAreas[0].AxisX.Minimum;
                 double xMax = this.SensorVoltTK_chart.ChartAreas[0].AxisX.Maximum;

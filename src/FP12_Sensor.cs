@@ -215,15 +215,15 @@ namespace FP22_Series_v3._2._0
         {
             if (e.Button == MouseButtons.Left)
             {
-                // A press at or left of the plot edge leaves the previous DownX in place; the same
-                // holds for DownY above the top edge.
-                if (e.X > 70) DownX = e.X - 70;
-                if (e.Y > 20) DownY = e.Y - 20;
+                // A press at or left of the plot edge counts as the edge; the same holds for DownY
+                // above the top edge.
+                if (e.X > 70) DownX = e.X - 70; else DownX = 0;
+                if (e.Y > 20) DownY = e.Y - 20; else DownY = 0;
             }
             else if (e.Button == MouseButtons.Right)
             {
-                if (e.X > 70) DownX = e.X - 70;
-                if (e.Y > 20) DownY = e.Y - 20;
+                if (e.X > 70) DownX = e.X - 70; else DownX = 0;
+                if (e.Y > 20) DownY = e.Y - 20; else DownY = 0;
 
                 double minX = SensorVoltPP_chart.ChartAreas[0].AxisX.Minimum;
                 double maxX = SensorVoltPP_chart.ChartAreas[0].AxisX.Maximum;

@@ -421,16 +421,16 @@ namespace FP22_Series_v3._2._0
         {
             if (e.Button == MouseButtons.Left)
             {
-                // A press inside the left or top margin keeps the previous anchor.
-                if (e.X > 70) DownX = e.X - 70;
-                if (e.Y > 20) DownY = e.Y - 20;
+                // A press inside the left or top margin counts as the plot's edge.
+                if (e.X > 70) DownX = e.X - 70; else DownX = 0;
+                if (e.Y > 20) DownY = e.Y - 20; else DownY = 0;
             }
             else if (e.Button == MouseButtons.Right) 
             {
              // The pan anchor and the starting axis range are captured on the press. MouseMove
              // relies on them being set first.
-             if (e.X > 70) DownX = e.X - 70;
-             if (e.Y > 20) DownY = e.Y - 20;
+             if (e.X > 70) DownX = e.X - 70; else DownX = 0;
+             if (e.Y > 20) DownY = e.Y - 20; else DownY = 0;
              double Xmin = SensorVoltTK_chart.ChartAreas[0].AxisX.Minimum;
              double Xmax = SensorVoltTK_chart.ChartAreas[0].AxisX.Maximum;
              double Ymin = SensorVoltTK_chart.ChartAreas[0].AxisY.Minimum;
@@ -492,13 +492,13 @@ namespace FP22_Series_v3._2._0
         {
             if (e.Button == MouseButtons.Left)
             {
-                if (e.X > 70) DownX = e.X - 70;
-                if (e.Y > 20) DownY = e.Y - 20;
+                if (e.X > 70) DownX = e.X - 70; else DownX = 0;
+                if (e.Y > 20) DownY = e.Y - 20; else DownY = 0;
             }
             else if (e.Button == MouseButtons.Right)
             {
-                if (e.X > 70) DownX = e.X - 70;
-                if (e.Y > 20) DownY = e.Y - 20;
+                if (e.X > 70) DownX = e.X - 70; else DownX = 0;
+                if (e.Y > 20) DownY = e.Y - 20; else DownY = 0;
                 double Xmin = SensorVoltPP_chart.ChartAreas[0].AxisX.Minimum;
                 double Xmax = SensorVoltPP_chart.ChartAreas[0].AxisX.Maximum;
                 double Ymin = SensorVoltPP_chart.ChartAreas[0].AxisY.Minimum;

@@ -107,15 +107,22 @@ namespace FP22_Series_v3._2._0
         {
             if (e.Button == MouseButtons.Left)
             {
-                // Presses left of or above the plot origin leave the previous DownX or DownY
-                // unchanged.
+                // Presses left of or above the plot origin count as the plot's edge.
                 if (e.X > 60)
                 {
                     DownX = e.X - 60;
                 }
+                else
+                {
+                    DownX = 0;
+                }
                 if (e.Y > 20)
                 {
                     DownY = e.Y - 20;
+                }
+                else
+                {
+                    DownY = 0;
                 }
             }
             else if (e.Button == MouseButtons.Right)
@@ -124,9 +131,17 @@ namespace FP22_Series_v3._2._0
                 {
                     DownX = e.X - 60;
                 }
+                else
+                {
+                    DownX = 0;
+                }
                 if (e.Y > 20)
                 {
                     DownY = e.Y - 20;
+                }
+                else
+                {
+                    DownY = 0;
                 }
 
                 double minX = PumpCurrent_chart.ChartAreas[0].AxisX.Minimum;
