@@ -5,7 +5,7 @@ The program talks to a USB serial instrument that these machines do not have; th
 takes its place. It links its pseudo-terminal as the first free /dev/ttyACM<n>, writes the USB
 record that Form1.GetComPortNames looks up into Mono's registry folder, answers the requests of
 ../shared/PROTOCOL.md with live values that change over time, and keeps just the state that the
-program's jobs show. It is not a copy of any instrument's firmware.
+program shows. It is not a copy of any instrument's firmware.
 
     device.py TYPE SENSOR [--no-pump] [-v]      e.g.  device.py 22 14   device.py 11 0b -v
 

@@ -9,11 +9,11 @@ using Xunit;
 
 namespace FP22_Series.Tests
 {
-    /// <summary>Jobs 1, 2, 3, 9 and 17: finding, opening, identifying, reading and losing the instrument.</summary>
+    /// <summary>Finding, opening, identifying, reading and losing the instrument.</summary>
     public class ConnectionTests
     {
         [Fact]
-        public void Job1_PluggedInPortAppearsInTheList()
+        public void PluggedInPortAppearsInTheList()
         {
             Ui.Run(() =>
             {
@@ -27,7 +27,7 @@ namespace FP22_Series.Tests
         }
 
         [Fact]
-        public void Job2_DoubleClickOnThePortOpensIt_DoubleClickOnEmptySpaceDoesNothing()
+        public void DoubleClickOnThePortOpensIt_DoubleClickOnEmptySpaceDoesNothing()
         {
             Ui.Run(() =>
             {
@@ -48,7 +48,7 @@ namespace FP22_Series.Tests
         }
 
         [Fact]
-        public void Job2_PortThatCannotBeOpenedGivesTheMessageAndScanningRestarts()
+        public void PortThatCannotBeOpenedGivesTheMessageAndScanningRestarts()
         {
             Ui.Run(() =>
             {
@@ -84,7 +84,7 @@ namespace FP22_Series.Tests
         }
 
         [Fact]
-        public void Job3_IdentifiedInstrumentGetsItsTabsComboBoxesVersionAndCrc()
+        public void IdentifiedInstrumentGetsItsTabsComboBoxesVersionAndCrc()
         {
             Ui.Connected("22", "14", (form, device) =>
             {
@@ -102,7 +102,7 @@ namespace FP22_Series.Tests
         }
 
         [Fact]
-        public void Job3_UnknownTypeIsAskedAgain()
+        public void UnknownTypeIsAskedAgain()
         {
             Ui.Run(() =>
             {
@@ -119,7 +119,7 @@ namespace FP22_Series.Tests
         }
 
         [Fact]
-        public void Job9_BatteryBlockShowsTheInstrumentsBattery()
+        public void BatteryBlockShowsTheInstrumentsBattery()
         {
             Ui.Connected("09", "11", (form, device) =>
             {
@@ -132,7 +132,7 @@ namespace FP22_Series.Tests
         }
 
         [Fact]
-        public void Job3_AReplyCutShortIsDropped_APortClosedUnderTheReaderEndsTheReadQuietly()
+        public void AReplyCutShortIsDropped_APortClosedUnderTheReaderEndsTheReadQuietly()
         {
             Ui.Connected("22", "14", (form, device) =>
             {
@@ -161,7 +161,7 @@ namespace FP22_Series.Tests
         }
 
         [Fact]
-        public void Job17_LostDeviceReturnsTheWindowToScanning_TheNextOneIsIdentifiedAfresh()
+        public void LostDeviceReturnsTheWindowToScanning_TheNextOneIsIdentifiedAfresh()
         {
             Ui.Connected("12", "08", (form, device) =>
             {

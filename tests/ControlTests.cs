@@ -5,7 +5,7 @@ using Xunit;
 
 namespace FP22_Series.Tests
 {
-    /// <summary>Jobs 14, 15 and 16: chart zoom and pan, setting boxes, tab change.</summary>
+    /// <summary>Chart zoom and pan, setting boxes, tab change.</summary>
     public class ControlTests
     {
         static void Drag(Chart chart, MouseButtons button, int fromX, int fromY, int toX, int toY)
@@ -22,7 +22,7 @@ namespace FP22_Series.Tests
         }
 
         [Fact]
-        public void Job14_LeftDragZoomsUpLeftDragRestoresRightDragPans()
+        public void LeftDragZoomsUpLeftDragRestoresRightDragPans()
         {
             Ui.Run(() =>
             {
@@ -48,7 +48,7 @@ namespace FP22_Series.Tests
         [InlineData("FP11_Sensor_OPT.SensorVoltOPT_chart", 500, 2000)]
         [InlineData("FD09_Sensor.SensorVolt_chart", 500, 2000)]
         [InlineData("FPxx_Pump.PumpCurrent_chart", 0, 150)]
-        public void Job14_EveryChartZoomsAndRestores(string path, double yMin, double yMax)
+        public void EveryChartZoomsAndRestores(string path, double yMin, double yMax)
         {
             Ui.Run(() =>
             {
@@ -68,7 +68,7 @@ namespace FP22_Series.Tests
         [InlineData("FP11_Sensor_TK.Threshold1TK_value")]
         [InlineData("FP11_Sensor_OPT.Threshold1OPT_value")]
         [InlineData("FD09_Sensor.Threshold_value")]
-        public void Job15_SettingBoxTakesDigitsSeparatorsAndBackspaceAndTurnsDotIntoComma(string path)
+        public void SettingBoxTakesDigitsSeparatorsAndBackspaceAndTurnsDotIntoComma(string path)
         {
             Ui.Run(() =>
             {
@@ -94,7 +94,7 @@ namespace FP22_Series.Tests
         }
 
         [Fact]
-        public void Job16_TabChangeShowsTheMatchingButtonGroups()
+        public void TabChangeShowsTheMatchingButtonGroups()
         {
             Ui.Connected("22", "14", (form, device) =>
             {

@@ -6,11 +6,11 @@ using Xunit;
 
 namespace FP22_Series.Tests
 {
-    /// <summary>Jobs 7 and 8: the 0x11 instrument with a TK or an optical sensor.</summary>
+    /// <summary>The 0x11 instrument with a TK or an optical sensor.</summary>
     public class Fp11Tests
     {
         [Fact]
-        public void Job7_TkTabShowsLiveValuesAndStatus()
+        public void TkTabShowsLiveValuesAndStatus()
         {
             Ui.Connected("11", "03", (form, device) =>
             {
@@ -27,7 +27,7 @@ namespace FP22_Series.Tests
         }
 
         [Fact]
-        public void Job7_TkSettingsWrittenInSetupModeComeBackOnTheNextRead()
+        public void TkSettingsWrittenInSetupModeComeBackOnTheNextRead()
         {
             Ui.Connected("11", "03", (form, device) =>
             {
@@ -49,7 +49,7 @@ namespace FP22_Series.Tests
         }
 
         [Fact]
-        public void Job8_OpticalTabShowsLiveValuesChartAndSettings()
+        public void OpticalTabShowsLiveValuesChartAndSettings()
         {
             Ui.Connected("11", "0b", (form, device) =>
             {
@@ -72,7 +72,7 @@ namespace FP22_Series.Tests
         }
 
         [Fact]
-        public void Job8_OpticalSettingsAndConcentrationShotsReachTheInstrument()
+        public void OpticalSettingsAndConcentrationShotsReachTheInstrument()
         {
             Ui.Connected("11", "0b", (form, device) =>
             {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace FP22_Series.Tests
 {
-    /// <summary>Jobs 4, 5, 6, 10, 11, 12 and 13 with the device stand-in playing each type.</summary>
+    /// <summary>Each instrument type watched, configured, calibrated and switched, with the device stand-in playing it.</summary>
     public class InstrumentTests
     {
         static bool IsNumber(string text)
@@ -22,7 +22,7 @@ namespace FP22_Series.Tests
         }
 
         [Fact]
-        public void Job4_Fp22ShowsTkPpPumpAndAlarms()
+        public void Fp22ShowsTkPpPumpAndAlarms()
         {
             Ui.Connected("22", "14", (form, device) =>
             {
@@ -44,7 +44,7 @@ namespace FP22_Series.Tests
         }
 
         [Fact]
-        public void Job5_Fd09ShowsPressureVoltageAndStatus()
+        public void Fd09ShowsPressureVoltageAndStatus()
         {
             Ui.Connected("09", "11", (form, device) =>
             {
@@ -60,7 +60,7 @@ namespace FP22_Series.Tests
         }
 
         [Fact]
-        public void Job6_Fp12ShowsVoltageGasAndTheThresholdReadInSetupMode()
+        public void Fp12ShowsVoltageGasAndTheThresholdReadInSetupMode()
         {
             Ui.Connected("12", "08", (form, device) =>
             {
@@ -79,7 +79,7 @@ namespace FP22_Series.Tests
         }
 
         [Fact]
-        public void Job10_ConfigurationIsWrittenAndANewConnectionIdentifiesWithIt_TestsReachTheInstrument()
+        public void ConfigurationIsWrittenAndANewConnectionIdentifiesWithIt_TestsReachTheInstrument()
         {
             Ui.Connected("22", "14", (form, device) =>
             {
@@ -106,7 +106,7 @@ namespace FP22_Series.Tests
         }
 
         [Fact]
-        public void Job11_TkModuleCalibration()
+        public void TkModuleCalibration()
         {
             Ui.Connected("22", "14", (form, device) =>
             {
@@ -159,7 +159,7 @@ namespace FP22_Series.Tests
         }
 
         [Fact]
-        public void Job11_PressureModuleCalibration()
+        public void PressureModuleCalibration()
         {
             Ui.Connected("09", "11", (form, device) =>
             {
@@ -201,7 +201,7 @@ namespace FP22_Series.Tests
         }
 
         [Fact]
-        public void Job11_Fp12RemappedCalibrationCodes()
+        public void Fp12RemappedCalibrationCodes()
         {
             Ui.Connected("12", "08", (form, device) =>
             {
@@ -228,7 +228,7 @@ namespace FP22_Series.Tests
         }
 
         [Fact]
-        public void Job12_SensorsAndPumpSwitchOffAndOn()
+        public void SensorsAndPumpSwitchOffAndOn()
         {
             Ui.Connected("22", "14", (form, device) =>
             {
@@ -260,7 +260,7 @@ namespace FP22_Series.Tests
         }
 
         [Fact]
-        public void Job13_PumpSetupModeFrequencyAndAmplitudeSteps()
+        public void PumpSetupModeFrequencyAndAmplitudeSteps()
         {
             Ui.Connected("11", "14", (form, device) =>
             {

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace FP22_Series.Tests
 {
-    /// <summary>The rules the jobs rest on: command packets, the checksum, the decoders' branches.</summary>
+    /// <summary>The rules the program rests on: command packets, the checksum, the decoders' branches.</summary>
     public class RulesTests
     {
         static byte[] Pack(Form1 form, byte module, byte command, byte fill = 0)
