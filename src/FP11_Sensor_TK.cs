@@ -79,8 +79,7 @@ namespace FP22_Series_v3._2._0
             get
             {
                 float val_flt = float.Parse(SettingConcentrationTK_value.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
-                ushort val_ush = (ushort)Math.Min(Math.Round(val_flt * 100), ushort.MaxValue);
-                return val_ush;
+                return (ushort)Math.Min(Math.Round(val_flt * 100), ushort.MaxValue);
             }
         }
 
@@ -89,8 +88,7 @@ namespace FP22_Series_v3._2._0
             get
             {
                 float val_flt = float.Parse(Threshold1TK_value.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
-                ushort val_ush = (ushort)Math.Min(Math.Round(val_flt * 100), ushort.MaxValue);
-                return val_ush;
+                return (ushort)Math.Min(Math.Round(val_flt * 100), ushort.MaxValue);
             }
         }
 
@@ -99,8 +97,7 @@ namespace FP22_Series_v3._2._0
             get
             {
                 float val_flt = float.Parse(Threshold2TK_value.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
-                ushort val_ush = (ushort)Math.Min(Math.Round(val_flt * 100), ushort.MaxValue);
-                return val_ush;
+                return (ushort)Math.Min(Math.Round(val_flt * 100), ushort.MaxValue);
             }
         }
 
@@ -109,8 +106,7 @@ namespace FP22_Series_v3._2._0
             get
             {
                 float val_flt = float.Parse(Threshold3TK_value.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
-                ushort val_ush = (ushort)Math.Min(Math.Round(val_flt * 100), ushort.MaxValue);
-                return val_ush;
+                return (ushort)Math.Min(Math.Round(val_flt * 100), ushort.MaxValue);
             }
         }
         #endregion
