@@ -93,7 +93,7 @@ namespace FP22_Series_v3._2._0
                 #region Распаковка байтов и декодирование информации
 
                 Pressure.StateExchange = data[2];                                           //StateByte
-                if ((Pressure.StateExchange & (byte)0x08) == 0x08)                             //Есть данные по давлению и напряжению
+                if ((Pressure.StateExchange & 0x08) == 0x08)                                   //Есть данные по давлению и напряжению
                 {
                     // Multi-byte fields arrive low byte first: data[4] is the low byte, data[5]
                     // the high. The cast to Int16 keeps the sign, so 0xFF38 reads as -200 and
@@ -133,7 +133,7 @@ namespace FP22_Series_v3._2._0
                 //----------------
                 Pressure.StatusByte = data[3];
                 //----------------
-                if ((Pressure.StatusByte & (byte)0x01) == 0x00)                             //Сервисный бит -> данные некорректны!
+                if ((Pressure.StatusByte & 0x01) == 0x00)                                   //Сервисный бит -> данные некорректны!
                 {
                     //Прочерки под измерениями
                     CurrentVotage_value.Text = "----.-";
@@ -146,7 +146,7 @@ namespace FP22_Series_v3._2._0
                     StateExchange_label.BackColor = Color.LightGreen;
                 }
 
-                if ((Pressure.StatusByte & (byte)0x80) == 0x80)
+                if ((Pressure.StatusByte & 0x80) == 0x80)
                 {
                     OperationMode_label.Text = "Режим настройки";
                     OperationMode_label.BackColor = Color.Yellow;
@@ -162,7 +162,7 @@ namespace FP22_Series_v3._2._0
                 //----------------
                 //Если мы находимся режиме настройки
                 //----------------
-                if ((Pressure.StateExchange & (byte)0x80) == 0x80)                          //Датчик в обмене
+                if ((Pressure.StateExchange & 0x80) == 0x80)                                //Датчик в обмене
                 {
                     // The command echoed in data[9] decides how data[11..14] are read. Voltage
                     // replies are scaled by 40, and value replies by 100.

@@ -83,9 +83,9 @@ namespace FP22_Series_v3._2._0
                 {
                     // Voltage arrives little-endian in bytes 4 and 5 and is shown divided by 4, so
                     // a raw 6000 displays as 1500.0.
-                    SensorPP.CurrentVoltage = (ushort)(data[4] | (ushort)(data[5] << 8));
+                    SensorPP.CurrentVoltage = (ushort)(data[4] | (data[5] << 8));
                     CurrentVotagePP_value.Text = String.Format("{0:F1}", (float)(SensorPP.CurrentVoltage / 4.0));
-                    SensorPP.CurrentADC = (ushort)(data[6] | (ushort)(data[7] << 8));
+                    SensorPP.CurrentADC = (ushort)(data[6] | (data[7] << 8));
                     CurrentADC_value.Text = CurrentVotagePP_value.Text;
 
                     // Keeps at most 200 samples: once the 201st arrives, the count is pinned at
@@ -160,10 +160,10 @@ namespace FP22_Series_v3._2._0
                             // Uses the voltage and ADC from earlier replies, so the threshold
                             // voltage is only as current as the last reply with bit 3 of
                             // StateExchange set.
-                            SensorPP.Threshold = (ushort)(data[15] | (ushort)(data[16] << 8));
+                            SensorPP.Threshold = (ushort)(data[15] | (data[16] << 8));
                             ThresholdPP_ADC_value.Text = SensorPP.Threshold.ToString();
                             if (SensorPP.CurrentADC != 0)
-                                ThresholdPP_Voltage_value.Text = String.Format("{0:F1}", (float)(SensorPP.Threshold * SensorPP.CurrentVoltage / SensorPP.CurrentADC / 4.0f));
+                                ThresholdPP_Voltage_value.Text = String.Format("{0:F1}", SensorPP.Threshold * SensorPP.CurrentVoltage / SensorPP.CurrentADC / 4.0f);
                             break;
                         case SensorPP_FP12_CMD.SETTING_MODE:
                             break;
@@ -197,8 +197,8 @@ namespace FP22_Series_v3._2._0
                 // Pixels map to axis units through a 425 by 275 plot box offset 70 right and 20
                 // down; dragging right moves the X range left, dragging down raises the Y range,
                 // and the span set at button-down stays fixed.
-                double valXshift = (DownX - colMove) / (double)425 * valX;
-                double valYshift = (rowMove - DownY) / (double)275 * valY;
+                double valXshift = (DownX - colMove) / 425.0 * valX;
+                double valYshift = (rowMove - DownY) / 275.0 * valY;
 
                 SensorVoltPP_chart.ChartAreas[0].AxisX.Minimum = startX + Math.Round(valXshift);
                 SensorVoltPP_chart.ChartAreas[0].AxisX.Maximum = startX + Math.Round(valXshift) + valX;

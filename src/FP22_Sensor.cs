@@ -169,11 +169,11 @@ namespace FP22_Series_v3._2._0
                     // Fields are little-endian, low byte first. Concentration is signed and scaled
                     // by 100: bytes 0x2C, 0x01 give 300, shown as "3.00".
                     SensorTK.CurrentConcentration = (short)(data[4] | (data[5]<<8));    // Текущий уровень концентрации ТК СС
-                    CurrentConcentration_value.Text = String.Format("{0:F2}", (float)(SensorTK.CurrentConcentration/100f));
+                    CurrentConcentration_value.Text = String.Format("{0:F2}", SensorTK.CurrentConcentration/100f);
                 
                     // Voltage is sent in tenths of a millivolt: 12345 is shown as "1234.5".
                     SensorTK.CurrentVoltage = (ushort)(data[6] | (data[7] << 8));       // Текущий уровень напряжения ТК, мВ
-                    CurrentVotageTK_value.Text = String.Format("{0:F1}", (float)(SensorTK.CurrentVoltage/10f));
+                    CurrentVotageTK_value.Text = String.Format("{0:F1}", SensorTK.CurrentVoltage/10f);
 
                     // Once 200 samples exist, the counter stays at 199 and the history shifts left
                     // by one, so the oldest sample drops out and the newest always lands in the
@@ -187,7 +187,7 @@ namespace FP22_Series_v3._2._0
                             chartTK[count] = chartTK[count + 1];
                         }
                     }
-                    chartTK[countTK] = (float)(SensorTK.CurrentVoltage / 10f);
+                    chartTK[countTK] = SensorTK.CurrentVoltage / 10f;
 
                     // The series is rebuilt from the array on every packet. Indices up to countTK
                     // are plotted, and X is the array index, which matches the designer's fixed
@@ -316,18 +316,18 @@ namespace FP22_Series_v3._2._0
                             // Concentration and thresholds use the same ×100 scaling as the
                             // setting getters: 250 is shown as "2.50".
                             SensorTK.ConcentrationValue = (ushort)(data[11] | (data[12] << 8));
-                            SettingConcentrationTK_value.Text = String.Format("{0:F2}", (float)(SensorTK.ConcentrationValue / 100f));
+                            SettingConcentrationTK_value.Text = String.Format("{0:F2}", SensorTK.ConcentrationValue / 100f);
 
                             SensorTK.ThresholdValue1 = (ushort)(data[13] | (data[14] << 8));
-                            Threshold1TK_value.Text = String.Format("{0:F2}", (float)(SensorTK.ThresholdValue1 / 100f));
+                            Threshold1TK_value.Text = String.Format("{0:F2}", SensorTK.ThresholdValue1 / 100f);
                             break;
 
                         case SensorTK_CMD.READ_SETTING_THRESHOLD2_3:
                             SensorTK.ThresholdValue2 = (ushort)(data[11] | (data[12] << 8));
-                            Threshold2TK_value.Text = String.Format("{0:F2}", (float)(SensorTK.ThresholdValue2 / 100f));
+                            Threshold2TK_value.Text = String.Format("{0:F2}", SensorTK.ThresholdValue2 / 100f);
 
                             SensorTK.ThresholdValue3 = (ushort)(data[13] | (data[14] << 8));
-                            Threshold3TK_value.Text = String.Format("{0:F2}", (float)(SensorTK.ThresholdValue3 / 100f));
+                            Threshold3TK_value.Text = String.Format("{0:F2}", SensorTK.ThresholdValue3 / 100f);
                             break;
 
                         case SensorTK_CMD.CHANGE_SENSOR_TYPE:
@@ -350,7 +350,7 @@ namespace FP22_Series_v3._2._0
                 if ((SensorPP.StateExchange & 0x20) == 0x20)
                 {
                     SensorPP.CurrentVoltage = (ushort)(data[4] | (data[5] << 8));   // Текущее данные напряжения
-                    CurrentVotagePP_value.Text = String.Format("{0:F1}", (float)(SensorPP.CurrentVoltage/10f));
+                    CurrentVotagePP_value.Text = String.Format("{0:F1}", SensorPP.CurrentVoltage/10f);
 
                     SensorPP.VoltageBack = (ushort)(data[6] | (data[7] << 8));      // Напряжение обратной связи
 
@@ -363,7 +363,7 @@ namespace FP22_Series_v3._2._0
                             chartPP[count] = chartPP[count + 1];
                         }
                     }
-                    chartPP[countPP] = (float)(SensorPP.CurrentVoltage / 10f);
+                    chartPP[countPP] = SensorPP.CurrentVoltage / 10f;
 
                     SensorVoltPP_chart.Series[0].Points.Clear();
                     for (int count = 0; count <= countPP; count++)

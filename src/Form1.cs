@@ -371,14 +371,14 @@ namespace FP22_Series_v3._2._0
 							case	0x22:
 								
 								DeviceType = RcBuf[2];
-								DeviceType_comboBox.SelectedIndex = (int)(0);
+								DeviceType_comboBox.SelectedIndex = 0;
 								FP22_Sensor.SetDefaultInterface();
 								
-								FP22_Sensor.SensorTypeID = (byte)(RcBuf[3]);
+								FP22_Sensor.SensorTypeID = RcBuf[3];
 								
-								if(RcBuf[3] == 0x14) SensorType_comboBox.SelectedIndex = (int)(4);
-								else if(RcBuf[3] == 0x15) SensorType_comboBox.SelectedIndex = (int)(5);
-								else SensorType_comboBox.SelectedIndex = (int)(-1);
+								if(RcBuf[3] == 0x14) SensorType_comboBox.SelectedIndex = 4;
+								else if(RcBuf[3] == 0x15) SensorType_comboBox.SelectedIndex = 5;
+								else SensorType_comboBox.SelectedIndex = -1;
 								
 								tabControl1.TabPages.Add(tabPage2);
 								tabControl1.TabPages.Add(tabPage7);
@@ -426,11 +426,11 @@ namespace FP22_Series_v3._2._0
 							case	0x09:
 								
 								DeviceType = RcBuf[2];
-								DeviceType_comboBox.SelectedIndex = (int)(3);
+								DeviceType_comboBox.SelectedIndex = 3;
 								FD09_Sensor.SetDefaultInterface();
 								
-								if(RcBuf[3] == 0x11) SensorType_comboBox.SelectedIndex = (int)(3);
-								else SensorType_comboBox.SelectedIndex = (int)(-1);
+								if(RcBuf[3] == 0x11) SensorType_comboBox.SelectedIndex = 3;
+								else SensorType_comboBox.SelectedIndex = -1;
 								
 								tabControl1.TabPages.Add(tabPage6);
 								tabControl1.SelectTab(tabPage6);
@@ -471,13 +471,13 @@ namespace FP22_Series_v3._2._0
 							case	0x12:
 								
 								DeviceType = RcBuf[2];
-								DeviceType_comboBox.SelectedIndex = (int)(1);
+								DeviceType_comboBox.SelectedIndex = 1;
 								FP12_Sensor.SetDefaultInterface();
 								
-								FP12_Sensor.SensorTypeID = (byte)(RcBuf[3]);
+								FP12_Sensor.SensorTypeID = RcBuf[3];
 								
-								if(RcBuf[3] == 0x08) SensorType_comboBox.SelectedIndex = (int)(1);
-								else SensorType_comboBox.SelectedIndex = (int)(-1);
+								if(RcBuf[3] == 0x08) SensorType_comboBox.SelectedIndex = 1;
+								else SensorType_comboBox.SelectedIndex = -1;
 								
 								tabControl1.TabPages.Add(tabPage3);
 								tabControl1.TabPages.Add(tabPage7);
@@ -522,7 +522,7 @@ namespace FP22_Series_v3._2._0
 							case	0x11:
 								
 								DeviceType = RcBuf[2];
-								DeviceType_comboBox.SelectedIndex = (int)(2);
+								DeviceType_comboBox.SelectedIndex = 2;
 								
 								// Sensors 0x03 and 0x14 use the thermocatalytic block (state 62);
 								// 0x0B and 0x0C use the optical block (state 82).
@@ -532,10 +532,10 @@ namespace FP22_Series_v3._2._0
 									tabControl1.SelectTab(tabPage4);
 									FP11_Sensor_TK.SetDefaultInterface();
 									
-									FP11_Sensor_TK.SensorTypeID = (byte)(RcBuf[3]);
+									FP11_Sensor_TK.SensorTypeID = RcBuf[3];
 									
-									if(RcBuf[3] == 0x03) SensorType_comboBox.SelectedIndex = (int)(0);
-									else SensorType_comboBox.SelectedIndex = (int)(-1);
+									if(RcBuf[3] == 0x03) SensorType_comboBox.SelectedIndex = 0;
+									else SensorType_comboBox.SelectedIndex = -1;
 									
 									SetNullVoltage_button.Text = "Отстрел нуля";
 									SetNullVoltage_button.Enabled = false;
@@ -565,8 +565,8 @@ namespace FP22_Series_v3._2._0
 									
 									// Both branches of this test pick index 2, because only 0x0B
 									// or 0x0C can reach this point.
-									if((RcBuf[3] == 0x0B) || (RcBuf[3] == 0x0C)) SensorType_comboBox.SelectedIndex = (int)(2);
-									else SensorType_comboBox.SelectedIndex = (int)(-1);
+									if((RcBuf[3] == 0x0B) || (RcBuf[3] == 0x0C)) SensorType_comboBox.SelectedIndex = 2;
+									else SensorType_comboBox.SelectedIndex = -1;
 									
 									SetNullVoltage_button.Text = "Отстрел нуля";
 									SetNullVoltage_button.Enabled = false;
