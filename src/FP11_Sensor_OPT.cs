@@ -317,7 +317,7 @@ namespace FP22_Series_v3._2._0
             char ch = e.KeyChar;
 
             // Only digits, '.', ',' and Backspace pass; a dot is turned into a comma.
-            if ((ch < '0' || ch > '9') && (ch != '.') && (ch != ',') && (ch != (char)8))
+            if ((ch < '0' || ch > '9') && (ch != '.') && (ch != ',') && (ch != (char)Keys.Back))
             {
                 e.Handled = true;
             }

@@ -424,13 +424,12 @@ namespace FP22_Series_v3._2._0
             ((ch < '0' || ch > '9')
               && (ch != '.')
               && (ch != ',')
-              && (ch != (char)8))
+              && (ch != (char)Keys.Back))
             {
                 e.Handled = true;
             }
 
             // A typed dot is turned into a comma, which the getters read as the decimal point.
-            // Character 8 is Backspace.
             if (ch == '.') e.KeyChar = ',';
         }
         #endregion

@@ -544,9 +544,9 @@ namespace FP22_Series_v3._2._0
 
         private void SettingParam_keyPress(object sender, KeyPressEventArgs e)
         {
-            // Only digits, both decimal separators and Backspace (code 8) are allowed. Every other
-            // key is swallowed.
-            if ((("0123456789.,".IndexOf(e.KeyChar) < 0) && (e.KeyChar != 8)))
+            // Only digits, both decimal separators and Backspace are allowed. Every other key is
+            // swallowed.
+            if ((("0123456789.,".IndexOf(e.KeyChar) < 0) && (e.KeyChar != (char)Keys.Back)))
             {
                 e.Handled = true;
             }
