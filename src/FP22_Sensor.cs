@@ -227,8 +227,7 @@ namespace FP22_Series_v3._2._0
                 }
 
                 // Fault bits 0x0C take precedence over the threshold bits 0x70. A sensor fault
-                // (0x08) wins over a setting error (0x04). In the setting-error case only the text
-                // changes, and the label keeps its previous colour.
+                // (0x08) wins over a setting error (0x04), and both show on red.
                 if ((SensorTK.StatusByte & 0x0C) == 0)
                 {
                     // The highest set threshold bit decides the message: 0x30 shows threshold 2,
