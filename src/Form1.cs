@@ -144,7 +144,6 @@ namespace FP22_Series_v3._2._0
 						foreach(String s2 in rk4.GetSubKeyNames())
 						{
 							RegistryKey rk5 = rk4.OpenSubKey(s2);
-							String location = (String)rk5.GetValue("LocationInformation");
 							RegistryKey rk6 = rk5.OpenSubKey("Device Parameters");
 							String portName = (String)rk6.GetValue("PortName");
 							if (!String.IsNullOrEmpty(portName) && SerialPort.GetPortNames().Contains(portName))
